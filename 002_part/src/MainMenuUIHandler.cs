@@ -1,0 +1,7 @@
+using UnityEngine;
+using SimpleJSON;
+
+	public class MainMenuUIHandler : MonoBehaviour
+	{
+		
+	}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker component for the tutorial bat collider.
+/// </summary>
+public class Tutorial_BatCollider : MonoBehaviour
+{
+}
