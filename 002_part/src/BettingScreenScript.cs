@@ -46,9 +46,9 @@ public class BettingScreenScript : MonoBehaviour
         bet2Text.text = bet2Amount.ToString();
         bet3Text.text = bet3Amount.ToString();
 
-        if (GameConstants.currentTeamType == GameConstants.TeamType.ODI)
+        if (GameConstants.currentTeamType == TeamTypeEnum.Type1)
         {
-            // ODI uses 30 balls and every other team type uses 36.
+            // Type1 uses 30 balls and every other team type uses 36.
             targetText.text = "TARGET: Score " + OpponentTargetManager.OPPONENT_TARGET + " in 30 balls";
         }
         else

@@ -109,8 +109,8 @@ public class DailyChallangeManager : MonoBehaviour
                         challenge.isComplete = true;
 
                         // Label is the parent mode plus "5W" or "1W" in arcade, otherwise "5
-                        // Overs" for a large team and "6 Overs" for any other team type.
-                        string modename = GameConstants.currentParentMode + "-" + ((GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode) ? ((GameConstants.currentMode == ModesEnum.ArcadeMode5) ? "5W" : "1W") : ((GameConstants.currentTeamType == GameConstants.TeamTypeEnum.TeamLarge) ? "5 Overs" : "6 Overs"));
+                        // Overs" for a Type1 team and "6 Overs" for any other team type.
+                        string modename = GameConstants.currentParentMode + "-" + ((GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode) ? ((GameConstants.currentMode == ModesEnum.ArcadeMode1) ? "5W" : "1W") : ((GameConstants.currentTeamType == TeamTypeEnum.Type1) ? "5 Overs" : "6 Overs"));
                         string place = (GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode) ? GameConstants.tournaMents[GameConstants.CurrentTourneyIndex].name : MatchConstants.selectedVenue;
                         GAHelper.LogEvent("Todays Challenges " + modename + "-" + place, challenge.desc, challenge.reward.ToString());
 

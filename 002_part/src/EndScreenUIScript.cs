@@ -86,11 +86,11 @@ public class EndScreenUIScript : MonoBehaviour
 
         SoundManager.PlayMainScore() ;
 
-        if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode != ModesEnum.Arcade)
+        if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode != ModesEnum.ArcadeMode1)
         {
             arcadeModeWinScreen.SetActive(true);
         }
-        else if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode == ModesEnum.Arcade)
+        else if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode == ModesEnum.ArcadeMode1)
         {
             arcadeModeWinScreen.SetActive(true);
         }

@@ -251,7 +251,7 @@ public class GameConstants
 				if (c >= GameConstants.GRACE_PLAYS_ALLOWED) {
 					exhausted = true;
 				}
-			} else if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode == ModesEnum.ArcadeMode) {			// 5 wicket arcade mode
+			} else if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode == ModesEnum.ArcadeMode1) {			// 5 wicket arcade mode
 				Arcade5WOfflineCount = (c = Arcade5WOfflineCount) + 1;
 				if (c >= GameConstants.GRACE_PLAYS_ALLOWED) {
 					exhausted = true;

@@ -85,6 +85,8 @@ public class InitScript : MonoBehaviour
                 Debug.Log("ERROR: " + rootwww.error);
                 TextAsset t = Resources.Load("gc_dynamic_miscvalues", typeof(TextAsset)) as TextAsset;
                 jsonstring = t.text;
+                dyn.SendMessage("LoadDYN");
+                goto parseMisc;
             }
 
             root_values = JSON.Parse(rootjsonstring);
@@ -129,6 +131,7 @@ public class InitScript : MonoBehaviour
             jsonstring = t.text;
             dyn.SendMessage("LoadDYN");
         }
+        parseMisc:
         dynamic_misc_values = JSON.Parse(jsonstring);
         if (dynamic_misc_values["version"].AsInt > DynamicConstants.dynamicVersion_misc_values)
         {

@@ -38,7 +38,7 @@ public class LoseScript : MonoBehaviour {
                 Lose("Lose");
             }
         }
-        else if (GameConstants.currentMode == ModesEnum.ArcadeMode5 || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode || GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
+        else if (GameConstants.currentMode == ModesEnum.ArcadeMode1 || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode || GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
         {
             print("BALL DELIVERY TOURNAMENT" + playerNameevent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
             // In these modes, running out of either wickets or balls ends the innings.

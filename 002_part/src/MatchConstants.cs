@@ -526,11 +526,11 @@ public class MatchConstants : MonoBehaviour
     /// </summary>
     public static string getCurrentTournament()
     {        
-        // In arcade mode, only ArcadeFiveWickets and ArcadeMode2 return a name. Any other arcade
+        // In arcade mode, only ArcadeMode1 and ArcadeMode2 return a name. Any other arcade
         // sub-mode falls through to the null at the end.
         if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode)
         {
-            if (GameConstants.currentMode == ModesEnum.ArcadeFiveWickets)
+            if (GameConstants.currentMode == ModesEnum.ArcadeMode1)
                 return "Arcade1";
             else if (GameConstants.currentMode == ModesEnum.ArcadeMode2)
                 return "Arcade2";

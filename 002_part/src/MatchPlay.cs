@@ -71,7 +71,7 @@ public class MatchPlay : MonoBehaviour
 				GameConstants.isPaused = false;
 				SoundManager.StopMainScore ();
 
-				if (GameConstants.currentParentMode == GameConstants.GameModes.CareerMode) {
+				if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode) {
 						GameConstants.currentTeamType = TeamTypeEnum.Type1;
 				}
 

@@ -177,9 +177,9 @@ public class OpponentTeamManager : MonoBehaviour
             }
             matchPlayer.umpireGuy.UmpireRuns(UmpireActions.Wide);
             StartCoroutine(matchPlayer.DisplayWide());
-            // Outside Campaign, Tournament and Gully modes the balls counter runs up on legal
+            // Outside the 5-wicket arcade, Tournament and Gully modes the balls counter runs up on legal
             // balls, so taking one off here keeps an extra from counting.
-            if (GameConstants.currentMode != ModesEnum.Campaign && GameConstants.currentParentMode != GameConstants.GameModes.TournamentMode && GameConstants.currentParentMode != GameConstants.GameModes.GullyKaRajaMode)
+            if (GameConstants.currentMode != ModesEnum.ArcadeMode1 && GameConstants.currentParentMode != GameConstants.GameModes.TournamentMode && GameConstants.currentParentMode != GameConstants.GameModes.GullyKaRajaMode)
             {
                 MatchManagerScript.totalBallsAvailable--;
             }
@@ -194,7 +194,7 @@ public class OpponentTeamManager : MonoBehaviour
             MatchPlay.isNo = false;
             matchPlayer.umpireGuy.UmpireRuns(UmpireActions.NoBall);
             StartCoroutine(matchPlayer.DisplayNo());
-            if (GameConstants.currentMode != ModesEnum.Campaign && GameConstants.currentParentMode != GameConstants.GameModes.TournamentMode && GameConstants.currentParentMode != GameConstants.GameModes.GullyKaRajaMode)
+            if (GameConstants.currentMode != ModesEnum.ArcadeMode1 && GameConstants.currentParentMode != GameConstants.GameModes.TournamentMode && GameConstants.currentParentMode != GameConstants.GameModes.GullyKaRajaMode)
             {
                 MatchManagerScript.totalBallsAvailable--;
             }
@@ -203,7 +203,7 @@ public class OpponentTeamManager : MonoBehaviour
         {
             OverChange();
         }
-        else if (GameConstants.currentMode == ModesEnum.Campaign || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode || GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
+        else if (GameConstants.currentMode == ModesEnum.ArcadeMode1 || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode || GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
         {
             MatchManagerScript.totalBallsAvailable--;
         }

@@ -1,0 +1,11 @@
+/// <summary>
+/// Store balls; the value is the currentBallID pref.
+/// </summary>
+public enum BallVariations
+{
+	OverUsedTennisBall,
+	TwoPatternBall,
+	SoftRubberBall,
+	HardRubberBall,
+	BestQualityCricketBall
+}

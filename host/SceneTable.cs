@@ -1,0 +1,48 @@
+// The host's scenes: what each scene the game loads holds, as the engine's scene files would.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class SceneTable
+{
+	/// <summary>
+	/// The build order: Init is loaded first.
+	/// </summary>
+	public static readonly string[] Names = { "Init", "Intro", "MenuScene", "MatchPlayScene", "EndScene", "Store", "Tutorial", "Blank" };
+
+	static readonly Dictionary<string, Action<SceneBuilder>> rows = new Dictionary<string, Action<SceneBuilder>>
+	{
+		["Init"] = s =>
+		{
+			// InitScript keeps its object across scenes: the purchase query and the log viewer ride along with it.
+			s.Add<InitScript>("Init").dyn = s.Add<LoadDynamicValues>().gameObject;
+			s.Add<InAppPurchaseScript>("Init");
+			s.Add<Reporter>("Init");
+			s.Add<ReporterGUI>("Init");
+			s.Add<AdMaker>();
+			s.Add<MessengerHelper>();
+			s.Add<SendEmailData>("GooglePlay");
+			s.Add<GooglePlayScript>("GooglePlay");
+		},
+		["Intro"] = s =>
+		{
+			IntroScript intro = s.Add<IntroScript>();
+			intro.exitPopup = s.Obj("ExitPopup");
+			intro.exitPopup.SetActive(false);
+		},
+		["Blank"] = s => { },
+	};
+
+	public static void Build(string scene, SceneBuilder builder)
+	{
+		Action<SceneBuilder> row;
+		if (rows.TryGetValue(scene, out row))
+		{
+			row(builder);
+		}
+		else
+		{
+			Console.WriteLine("Scene not in the host's table: " + scene);
+		}
+	}
+}
