@@ -3,14 +3,12 @@ using UnityEngine;
 
 /// <summary>
 /// A delivery starts when a bowler's "Action" turns to a ball ID (1 to 14) and runs in game time at the bowler
-/// animator's speed. The ball reaches the batsman 1 s after release and sends ball timings 1 to 5, one every
-/// 0.1 s over the last half of its flight. A stroke (the batsman's "Action" turning to StraightDrive, Defense or
-/// Hook) swings the bat for 0.6 s and sends bat timings 1 to 5, one every 0.1 s from 0.1 s after the swipe. Bat
-/// and ball meet at the first moment both have sent a timing, so a swipe 0.5 to 0.6 s before the ball arrives
-/// meets it perfectly, an earlier one early, a later one late; after 0.9 s the swing comes too late. Unmet, the
-/// ball ends on the stumps (balls 7 to 10, when no stroke was played) or past the wicket. Wides and no-balls are
-/// settled by the game when bowled, so they play out without reaching any collider, and so does a ball bowled
-/// into a pause (the game takes it back). "Action" goes back to 0 0.5 s after the ball arrives.
+/// animator's speed: the ball arrives 1 s after release, sending ball timings 1 to 5 every 0.1 s from 0.5 s. A
+/// stroke (the batsman's "Action" turning to a shot) swings the bat for 0.6 s, sending bat timings 1 to 5 every
+/// 0.1 s from 0.1 s after the swipe. Bat and ball meet when both have sent a timing: a swipe 0.4 to 0.7 s before
+/// the ball arrives is perfect, up to 0.1 s either side good, earlier early, later late (too late under 0.1 s).
+/// Unmet, the ball hits the stumps (balls 7 to 10, no stroke played) or passes the wicket. Wides, no-balls
+/// (settled by the game when bowled) and balls bowled into a pause reach no collider. "Action" is back to 0 at 1.5 s.
 /// </summary>
 public static class Deliveries
 {
@@ -128,7 +126,7 @@ public static class Deliveries
 
 	static int Phase(float t)
 	{
-		return t < 0 ? 0 : Mathf.Min(5, (int)(t / 0.1f) + 1);
+		return t < 0 ? 0 : Mathf.Clamp((int)(t / 0.1f) + 1, 1, 5);
 	}
 
 	/// <summary>

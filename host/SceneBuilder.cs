@@ -41,9 +41,22 @@ public class SceneBuilder
 		return component;
 	}
 
-	public T Get<T>() where T : Component
+	/// <summary>
+	/// An object that the scene holds hidden until the code shows it.
+	/// </summary>
+	public GameObject Hidden(string path)
 	{
-		return added.OfType<T>().FirstOrDefault();
+		GameObject hidden = Obj(path);
+		hidden.SetActive(false);
+		return hidden;
+	}
+
+	/// <summary>
+	/// Several distinct components, on objects named path plus their number from 1.
+	/// </summary>
+	public T[] Many<T>(string path, int count) where T : Component
+	{
+		return Enumerable.Range(1, count).Select(n => Add<T>(path + n)).ToArray();
 	}
 
 	/// <summary>

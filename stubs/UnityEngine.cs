@@ -324,8 +324,6 @@ namespace UnityEngine
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => EngineLoop.invokes.Add(new EngineLoop.Invocation { owner = this, method = methodName, due = Time.time + time, rate = repeatRate });
 
-		public void CancelInvoke() => EngineLoop.invokes.RemoveAll(i => i.owner == this);
-
 		public void CancelInvoke(string methodName) => EngineLoop.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
 
 		public static void print(object message) => Debug.Log(message);
@@ -464,9 +462,6 @@ namespace UnityEngine
 			foreach (Component c in list)
 			{
 				c.pending = false;
-			}
-			foreach (Component c in list)
-			{
 				if (!c.destroyed && c.gameObject.activeInHierarchy)
 				{
 					Wake(c);
@@ -663,6 +658,10 @@ namespace UnityEngine
 		{
 			foreach (Component c in go.components.ToArray())
 			{
+				if (go.activeInHierarchy != on)
+				{
+					return;
+				}
 				if (on)
 				{
 					Wake(c);
@@ -847,8 +846,6 @@ namespace UnityEngine
 			loads.Add((scene, mode, op));
 		}
 
-		internal static string SceneName(int index) => SceneManager.SceneNames[index];
-
 		static void ApplyLoads()
 		{
 			var requests = loads.ToArray();
@@ -903,7 +900,7 @@ namespace UnityEngine.SceneManagement
 
 	public static class SceneManager
 	{
-		/// Host-facing: the build order, mapping a scene index to its name.
+		/// Host-facing: the build order; a scene's buildIndex is its place here.
 		public static string[] SceneNames = new string[0];
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
@@ -915,8 +912,6 @@ namespace UnityEngine.SceneManagement
 		public static Scene GetActiveScene() => EngineLoop.activeScene;
 
 		public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => EngineLoop.RequestLoad(sceneName, mode, null);
-
-		public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) => LoadScene(EngineLoop.SceneName(sceneBuildIndex), mode);
 
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
 		{

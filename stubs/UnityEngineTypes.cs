@@ -356,13 +356,9 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name) => SceneManager.LoadScene(name);
 
-		public static void LoadLevel(int index) => SceneManager.LoadScene(index);
-
 		public static AsyncOperation LoadLevelAsync(string name) => SceneManager.LoadSceneAsync(name);
 
 		public static void LoadLevelAdditive(string name) => SceneManager.LoadScene(name, LoadSceneMode.Additive);
-
-		public static void LoadLevelAdditive(int index) => SceneManager.LoadScene(index, LoadSceneMode.Additive);
 	}
 
 	/// Public fields of a plain class to and from JSON, as the engine's serializer does.
@@ -391,10 +387,7 @@ namespace UnityEngine
 			return blank;
 		}
 
-		public static T Load<T>(string path) where T : Object
-		{
-			return (T)Load(path, typeof(T));
-		}
+		public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 	}
 
 	public class TextAsset : Object
@@ -410,7 +403,7 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; set; } = new Texture2D();
+		public Texture2D texture { get; } = new Texture2D();
 	}
 
 	public class AudioClip : Object { }
@@ -425,7 +418,7 @@ namespace UnityEngine
 	}
 
 	/// Real HTTP off the main thread; GAME_SERVER replaces the scheme, host and port of every request.
-	public class WWW : CustomYieldInstruction, IDisposable
+	public class WWW : CustomYieldInstruction
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		static readonly List<Task> inFlight = new List<Task>();
@@ -486,8 +479,6 @@ namespace UnityEngine
 		public Texture2D texture => image ?? (image = new Texture2D { name = url });
 
 		public override bool keepWaiting => !done;
-
-		public void Dispose() { }
 	}
 
 	/// No Android runtime here: calls answer the type's default, and an empty object where one is asked for.
@@ -497,11 +488,7 @@ namespace UnityEngine
 
 		static T Answer<T>() => typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject("") : default(T);
 
-		public void Call(string methodName, params object[] args) { }
-
 		public T Call<T>(string methodName, params object[] args) => Answer<T>();
-
-		public void CallStatic(string methodName, params object[] args) { }
 
 		public T CallStatic<T>(string methodName, params object[] args) => Answer<T>();
 

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: events, UI components and the components that only hold values (Animator, AudioSource, Collider, Rigidbody, renderers).
-using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -19,10 +18,6 @@ namespace UnityEngine.Events
 
 		public void AddListener(UnityAction call) => listeners.Add(call);
 
-		public void RemoveListener(UnityAction call) => listeners.Remove(call);
-
-		public void RemoveAllListeners() => listeners.Clear();
-
 		public void Invoke()
 		{
 			foreach (UnityAction a in listeners.ToArray())
@@ -37,10 +32,6 @@ namespace UnityEngine.Events
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
 		public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-
-		public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
-
-		public void RemoveAllListeners() => listeners.Clear();
 
 		public void Invoke(T0 arg0)
 		{
@@ -59,9 +50,8 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.SocialPlatforms
 {
-	public interface ILocalUser
-	{
-	}
+	// Only named in using lines: a namespace exists through a type in it.
+	internal class Placeholder { }
 }
 
 namespace UnityEngine.UI

@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -45,6 +46,29 @@ public static class Play
 	public static string Pref(string data, string key)
 	{
 		using JsonDocument prefs = JsonDocument.Parse(File.ReadAllText(Path.Combine(data, "prefs.json")));
-		return prefs.RootElement.TryGetProperty(key, out JsonElement value) ? value.ToString() : null;
+		foreach (JsonProperty kind in prefs.RootElement.EnumerateObject())
+		{
+			if (kind.Value.TryGetProperty(key, out JsonElement value))
+			{
+				return value.ToString();
+			}
+		}
+		return null;
+	}
+
+	public static string[] PrefArray(string data, string key)
+	{
+		return JsonSerializer.Deserialize<string[]>(Pref(data, key));
+	}
+
+	/// <summary>
+	/// Sets a number in the prefs file before the game starts, as a player's earlier progress would.
+	/// </summary>
+	public static void SetPref(string data, string key, int value)
+	{
+		string path = Path.Combine(data, "prefs.json");
+		JsonNode prefs = File.Exists(path) ? JsonNode.Parse(File.ReadAllText(path)) : JsonNode.Parse("{\"ints\":{},\"floats\":{},\"strings\":{}}");
+		prefs["ints"][key] = value;
+		File.WriteAllText(path, prefs.ToJsonString());
 	}
 }
