@@ -21,6 +21,11 @@ public class GameHost
 
 	public void Start()
 	{
+		string seed = Environment.GetEnvironmentVariable("RANDOM_SEED");
+		if (!string.IsNullOrEmpty(seed))
+		{
+			UnityEngine.Random.InitState(int.Parse(seed));
+		}
 		SceneManager.SceneNames = SceneTable.Names;
 		SceneManager.sceneLoaded += Build;
 		SceneManager.LoadScene(SceneTable.Names[0]);

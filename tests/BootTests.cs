@@ -26,7 +26,7 @@ public class BootTests
 	public void OnlineBootTakesTheServersValues()
 	{
 		string data = Play.NewDataFolder();
-		using (Server server = Server.Start(feeds => Server.Replace(feeds, "gc_dynamic_store_values.json", "\"price\":", "\"price\":7", 1)))
+		using (Server server = Server.Start(feeds => Server.Replace(feeds, "gc_dynamic_store_values.json", "\"price\":500", "\"price\":7", 1)))
 		{
 			string log = Play.Run(data, "wait 3", server.Address);
 			Assert.Contains("Scene loaded: Intro", log);

@@ -26,6 +26,7 @@ public static class Play
 			UseShellExecute = false,
 		};
 		start.Environment["PERSISTENT_DATA_PATH"] = data;
+		start.Environment["RANDOM_SEED"] = "1";
 		start.Environment.Remove("GAME_SERVER");
 		if (server != null)
 		{

@@ -1,0 +1,47 @@
+using Xunit;
+
+/// <summary>
+/// Issue 5: a match's deliveries, shots, wickets and overs, played with the player's swipes.
+/// </summary>
+public class MatchTests
+{
+	/// <summary>
+	/// From the menu to the first ball of a 5-wicket arcade match, with the tutorial already seen.
+	/// </summary>
+	public const string ToArcadeMatch = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap SelectModeUIHandler.loadMode1\ntap ArcadeMenuBtnScript.LoadArcadeMode1\ntap ArcadeMenuBtnScript.selectVenue 1\ntap ArcadeMenuBtnScript.startMatch\n";
+
+	public static string NewPlayer()
+	{
+		string data = Play.NewDataFolder();
+		Play.SetPref(data, "isTutorialAtFirstGameplay", 0);
+		return data;
+	}
+
+	[Fact]
+	public void WellTimedSwipesScoreAndATapDefends()
+	{
+		// The first ball of this seeded run is a no-ball; the swipes meet the next three.
+		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 7.75\nswipe up\nwait 5.5\nswipe left\nwait 5.5\nswipe tap\nwait 3\nshow");
+		Assert.Contains("Umpire signals NoBall", log);
+		Assert.Contains("Umpire signals Four", log);
+		Assert.Contains("Shot ball flies: Hook", log);
+		Assert.Contains("Shot ball flies: Defense", log);
+		Assert.Contains("runsScoredText: 7/0", log);
+	}
+
+	[Fact]
+	public void BallsLeftAloneAreBowledOrPassAndTheOverChanges()
+	{
+		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 60\nshow");
+		Assert.Contains("Overs: 1", log);
+		Assert.Matches("Balls Remaining: (1[0-9]|2[0-4]) ", log);
+		Assert.DoesNotContain("Shot ball flies", log);
+	}
+
+	[Fact]
+	public void ALateSwipePlaysTheBallSquare()
+	{
+		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 24.25\nswipe up\nwait 3");
+		Assert.Contains("Shot: StraightDrive, ball timing 4, bat timing 1: CoverDrive", log);
+	}
+}
