@@ -60,9 +60,17 @@ public class BootTests
 	[Fact]
 	public void TheBackKeyTogglesTheExitPopupAndPlayOpensTheMenu()
 	{
-		string data = Play.NewDataFolder();
-		string log = Play.Run(data, "wait 2\nkey Escape\nkey Escape\nkey Escape\ntap IntroScript.ExitNo\ntap IntroScript.playBtnFunction\nwait 2\ntap IntroScript.ExitYes");
-		Assert.Contains("Scene loaded: MenuScene", log);
-		Assert.Contains("No active IntroScript", log.Replace("IntroScript is not on screen", "No active IntroScript").Replace("No IntroScript in the scene", "No active IntroScript"));
+		string log = Play.Run(Play.NewDataFolder(), "wait 2\nkey Escape\nkey Escape\nkey Escape\ntap IntroScript.ExitNo\ntap IntroScript.playBtnFunction\nwait 1");
+		string intro = log.Substring(log.IndexOf("> key Escape"));
+		Assert.Matches("(?s)^> key Escape\nMoPub: banner \\S+EXIT_ID shown.*> tap IntroScript.ExitNo\nMoPub: banner \\S+EXIT_ID hidden", intro);
+		Assert.Contains("Scene loaded: MenuScene", intro);
+	}
+
+	[Fact]
+	public void ExitYesQuitsTheGame()
+	{
+		string log = Play.Run(Play.NewDataFolder(), "wait 2\nkey Escape\ntap IntroScript.ExitYes\nshow");
+		Assert.Contains("Application.Quit", log);
+		Assert.DoesNotContain("Scene: Intro", log);
 	}
 }

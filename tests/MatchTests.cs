@@ -41,7 +41,7 @@ public class MatchTests
 	[Fact]
 	public void ALateSwipePlaysTheBallSquare()
 	{
-		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 24.25\nswipe up\nwait 3");
-		Assert.Contains("Shot: StraightDrive, ball timing 4, bat timing 1: CoverDrive", log);
+		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 8.1\nswipe up\nwait 3");
+		Assert.Contains("Shot: StraightDrive, ball timing 4, bat timing 1: SquareCut", log);
 	}
 }
