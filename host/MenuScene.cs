@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static partial class SceneTable
 {
@@ -19,14 +20,20 @@ public static partial class SceneTable
 		menu.careerScreen = s.Hidden("Menu/Career");
 		menu.loadingScreen = arcade.loadingScreen = s.Hidden("Menu/Loading");
 		menu.spinWheelObject = s.Hidden("Menu/SpinWheel");
+		menu.spinWheelText = s.Obj("Menu/SpinWheel/Spins").AddComponent<Text>();
 		menu.spinWheelCloseObject = s.Hidden("Menu/SpinWheelClose");
 		menu.DR = s.Hidden("Menu/DailyReward");
 		arcade.arcadeModeBtnScreen = s.Obj("Menu/Modes/Arcade/Modes");
 		arcade.arcadeVenueSelectionScreen = s.Hidden("Menu/Modes/Arcade/Venues");
 		arcade.arcadeModeRulesScreen = s.Add<MatchRulesUIHandler>("Menu/Modes/Arcade/Rules").gameObject;
 		arcade.arcadeModeRulesScreen.SetActive(false);
-		s.Add<DynamicAlsoPlay>("Menu/MainMenu/AlsoPlay").alsoPlayObjects = s.Hidden("Menu/MainMenu/AlsoPlay/Games");
+		DynamicAlsoPlay alsoPlay = s.Add<DynamicAlsoPlay>("Menu/MainMenu/AlsoPlay");
+		alsoPlay.alsoPlayObjects = s.Hidden("Menu/MainMenu/AlsoPlay/Games");
+		alsoPlay.lblLoading = s.Obj("Menu/MainMenu/AlsoPlay/Loading");
 		s.Add<PermissionScript>().permissionPopup = s.Hidden("PermissionScript/Popup");
+		// The profile screen: the tournament and gully handlers (MenuTournaments, MenuGullies) point their profileScreen at s.Obj("Menu/Profile").
+		s.Add<PlayerUIScript>("Menu/Profile");
+		s.Hidden("Menu/Profile");
 		s.Add<BackBtnHandler>();
 		s.Add<BottomBtnDisableHandler>();
 		s.Add<MenuDispatcherScript>();
@@ -37,9 +44,24 @@ public static partial class SceneTable
 		{
 			field.SetValue(popups, s.Hidden("Popups/" + field.Name));
 		}
+		// The screens' titles, so that `show` tells which screen is up (added straight to their objects: Fill must not take them for the code's Text fields).
+		Label(s, "Menu/MainMenu/Title", "Main Menu");
+		Label(s, "Menu/Modes/Arcade/Modes/Title", "Arcade: 5 Wickets or 1 Wicket");
+		Label(s, "Menu/Modes/Arcade/Venues/Title", "Venues");
+		Label(s, "Menu/Modes/Tournaments/Title", "Tournaments");
+		Label(s, "Menu/Modes/Gullies/Title", "Gullies");
+		Label(s, "Menu/SpinWheel/Title", "Spin Wheel");
+		Label(s, "Menu/MainMenu/AlsoPlay/Loading/Title", "Loading...");
+		Label(s, "Menu/MainMenu/AlsoPlay/Games/Title", "Also Play");
+		Label(s, "PermissionScript/Popup/Title", "Allow location and microphone");
 		MenuTournaments(s, menu);
 		MenuGullies(s, menu);
 		MenuRecords(s, menu);
+	}
+
+	static void Label(SceneBuilder s, string path, string text)
+	{
+		s.Obj(path).AddComponent<Text>().text = text;
 	}
 
 	static partial void MenuTournaments(SceneBuilder s, SelectModeUIHandler menu);

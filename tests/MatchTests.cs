@@ -44,4 +44,23 @@ public class MatchTests
 		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 8.1\nswipe up\nwait 3");
 		Assert.Contains("Shot: StraightDrive, ball timing 4, bat timing 1: SquareCut", log);
 	}
+
+	[Fact]
+	public void AnEarlyHookIsCaughtByTheFielderStandingThere()
+	{
+		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 7.35\nswipe left\nwait 6\nshow");
+		Assert.Contains("Fielder Pos05: OneBounceCatch", log);
+		Assert.Contains("Wickets Remaining: 4", log);
+	}
+
+	[Fact]
+	public void AStraightDriveIntoAMovingTargetPaysCoinsNotRuns()
+	{
+		string data = NewPlayer();
+		string log = Play.Run(data, ToArcadeMatch + "wait 50\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 2.1\nswipe up\nwait 5\nshow");
+		Assert.Contains("Shot ball flies: StraightDrive_Scooter", log);
+		Assert.Contains("NPC Hit count: 1", log);
+		Assert.Contains("runsScoredText: 1/2", log);
+		Assert.Equal("10", Play.Pref(data, "coinBalance"));
+	}
 }

@@ -14,6 +14,15 @@ public class ArcadeMenuBtnScript : MonoBehaviour {
 	public static string ga_selectedmode;
 	public static string ga_venue;
 
+	/// <summary>
+	/// Opens on the 5W/1W choice, also when the back key returns here from the venue or rules screen.
+	/// </summary>
+	void OnEnable() {
+		arcadeModeBtnScreen.SetActive (true);
+		arcadeVenueSelectionScreen.SetActive (false);
+		arcadeModeRulesScreen.SetActive (false);
+	}
+
 	public void LoadArcadeMode1() {
 		
 		Messenger.Broadcast<ScreensEnum> ("bottomButtons", ScreensEnum.ArcadeModeScreen);
