@@ -8,6 +8,11 @@ public static partial class SceneTable
 {
 	static void MatchPlayScene(SceneBuilder s)
 	{
+		// The opponents' Awake takes the equipment from the store before MatchPlay's Awake gives the batsmen their bat.
+		OpponentTeamManager opponents = s.Add<OpponentTeamManager>();
+		opponents.bowlers = s.Many<Bowler>("Bowlers/Bowler0", 5);
+		opponents.fielders = s.Many<Fielder>("Fielders/Fielder0", 5);
+		opponents.fielderPositionCoordinates = Enumerable.Range(1, 8).Select(n => s.Obj("Positions/Pos0" + n).transform).ToArray();
 		MatchPlay match = s.Add<MatchPlay>();
 		BatCollider bat = s.Add<BatCollider>("Bat");
 		Batsman[] batsmen = s.Many<Batsman>("Batsmen/Batsman0", 6);
@@ -24,10 +29,6 @@ public static partial class SceneTable
 		match.nonStriker04 = nonStrikers[3]; match.nonStriker05 = nonStrikers[4]; match.nonStriker06 = nonStrikers[5];
 		match.ExtraElements = new List<Extras>(s.Many<Extras>("Extras/Extra", 22));
 		match.ExtraElements.ForEach(e => e.gameObject.SetActive(false));
-		OpponentTeamManager opponents = s.Add<OpponentTeamManager>();
-		opponents.bowlers = s.Many<Bowler>("Bowlers/Bowler0", 5);
-		opponents.fielders = s.Many<Fielder>("Fielders/Fielder0", 5);
-		opponents.fielderPositionCoordinates = Enumerable.Range(1, 8).Select(n => s.Obj("Positions/Pos0" + n).transform).ToArray();
 		MatchManagerScript manager = s.Add<MatchManagerScript>();
 		manager.arcadeModeUI = s.Add<ArcadeMatchUIScript>("ArcadeHUD").gameObject;
 		manager.tournamentModeUI = s.Add<TournamentMatchUIScript>("TournamentHUD").gameObject;
@@ -51,6 +52,8 @@ public static partial class SceneTable
 		s.Add<TrainSound>();
 		DailyChallangeManager challenges = s.Add<DailyChallangeManager>();
 		challenges.dailyChallengeBanner = s.Hidden("DailyChallengeBanner");
+		challenges.bannerDesc = s.Obj("DailyChallengeBanner/Banner/Desc").AddComponent<UnityEngine.UI.Text>();
+		challenges.bannerReward = s.Obj("DailyChallengeBanner/Banner/Reward").AddComponent<UnityEngine.UI.Text>();
 		foreach (string difficulty in new[] { "easy", "medium", "hard" })
 		{
 			s.Obj("DailyChallengeBanner/Banner/" + difficulty + "-Coins");

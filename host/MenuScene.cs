@@ -18,7 +18,7 @@ public static partial class SceneTable
 		menu.mode2Screen = s.Hidden("Menu/Modes/Tournaments");
 		menu.mode3Screen = s.Hidden("Menu/Modes/Gullies");
 		menu.careerScreen = s.Hidden("Menu/Career");
-		menu.loadingScreen = arcade.loadingScreen = s.Hidden("Menu/Loading");
+		menu.loadingScreen = arcade.loadingScreen = s.Hidden("Menu/LoadingScreen");
 		menu.spinWheelObject = s.Hidden("Menu/SpinWheel");
 		menu.spinWheelText = s.Obj("Menu/SpinWheel/Spins").AddComponent<Text>();
 		menu.spinWheelCloseObject = s.Hidden("Menu/SpinWheelClose");
@@ -51,6 +51,7 @@ public static partial class SceneTable
 		Label(s, "Menu/Modes/Tournaments/Title", "Tournaments");
 		Label(s, "Menu/Modes/Gullies/Title", "Gullies");
 		Label(s, "Menu/SpinWheel/Title", "Spin Wheel");
+		Label(s, "Menu/LoadingScreen/Title", "Loading...");
 		Label(s, "Menu/MainMenu/AlsoPlay/Loading/Title", "Loading...");
 		Label(s, "Menu/MainMenu/AlsoPlay/Games/Title", "Also Play");
 		Label(s, "PermissionScript/Popup/Title", "Allow location and microphone");

@@ -23,9 +23,9 @@ public class ArcadeMatchUIScript : MonoBehaviour
 				Messenger.AddListener<BallDeliveredEvent> ("initscore", onBallDeliveredFunction);
 
 				Messenger.MarkAsPermanent ("initscore");
-		// The panels switch only under TournamentMode; in other parent modes they keep their scene
+		// The panels switch only under ArcadeMode; in other parent modes they keep their scene
 		// defaults.
-		if (GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode) {
+		if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode) {
 						if (GameConstants.currentMode == ModesEnum.ArcadeMode1) {
 								scorePanel.SetActive (true);
 								arcadePanel.SetActive (false);

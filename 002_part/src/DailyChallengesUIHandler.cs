@@ -1,9 +1,10 @@
 using UnityEngine;
+using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// Today's three daily challenges and the day's counters, kept in PlayerPrefs.
+/// Today's three daily challenges and the day's counters, kept in PlayerPrefs, and the screen that lists them.
 /// </summary>
 public class DailyChallengesUIHandler : MonoBehaviour
 {
@@ -22,6 +23,54 @@ public class DailyChallengesUIHandler : MonoBehaviour
 	}
 
 	public static List<DailyChallenge> todaysChallenges = new List<DailyChallenge> ();
+
+	public GameObject challengesScreen;
+
+	public Text[] challengeDescs;
+
+	public Text[] challengeRewards;
+
+	public GameObject[] challengeDoneMarks;
+
+	private ScreensEnum oldCurrentScreen;
+
+	void OnEnable ()
+	{
+		Messenger.AddListener<bool> (MessengerTerms.DAILY_CHALLENGES_SCREEN_VISIBILITY, ChallengesVisibilityChange);
+		Messenger.MarkAsPermanent (MessengerTerms.DAILY_CHALLENGES_SCREEN_VISIBILITY);
+	}
+
+	void OnDisable ()
+	{
+		Messenger.RemoveListener<bool> (MessengerTerms.DAILY_CHALLENGES_SCREEN_VISIBILITY, ChallengesVisibilityChange);
+	}
+
+	/// <summary>
+	/// The menu's challenges button: today's challenges with their rewards and done marks.
+	/// </summary>
+	public void ShowChallenges ()
+	{
+		for (int i = 0; i < todaysChallenges.Count; i++) {
+			challengeDescs [i].text = todaysChallenges [i].desc;
+			challengeRewards [i].text = todaysChallenges [i].reward.ToString ();
+			challengeDoneMarks [i].SetActive (todaysChallenges [i].isComplete);
+		}
+		ChallengesVisibilityChange (true);
+	}
+
+	/// <summary>
+	/// Hiding restores the screen the challenges were opened from, for the back key.
+	/// </summary>
+	private void ChallengesVisibilityChange (bool show)
+	{
+		challengesScreen.SetActive (show);
+		if (show) {
+			oldCurrentScreen = BackBtnHandler.currentScreen;
+			BackBtnHandler.currentScreen = ScreensEnum.DailyChalengesScreen;
+		} else {
+			BackBtnHandler.currentScreen = oldCurrentScreen;
+		}
+	}
 
 	public static int RUNS_SCORED {
 		get {

@@ -645,7 +645,7 @@ public class LoadDynamicValues : MonoBehaviour {
         // to a new set.
         DailyChallengesUIHandler.NPC_HIT_COUNT = 0;
         DailyChallengesUIHandler.RUNS_SCORED = 0;
-        // The refresh timestamp that loadDailyChallenges reads is not written in this method.
+        PlayerPrefs.SetString(PlayerPrefTerms.DAILY_CHALLENGES_REFRESHED_ON, System.DateTime.UtcNow.Ticks.ToString());
         DailyChallengesUIHandler.SaveToPrefs();
     }
 

@@ -41,8 +41,9 @@ public class LoseScript : MonoBehaviour {
         else if (GameConstants.currentMode == ModesEnum.ArcadeMode1 || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode || GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
         {
             print("BALL DELIVERY TOURNAMENT" + playerNameevent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
-            // In these modes, running out of either wickets or balls ends the innings.
-            if (playerNameevent.wicketsAvailable == 0 || MatchManagerScript.totalBallsAvailable == 0)
+            // In these modes, running out of either wickets or balls ends the innings; a reached
+            // target is WinScript's win.
+            if ((playerNameevent.wicketsAvailable == 0 || MatchManagerScript.totalBallsAvailable == 0) && (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode || playerNameevent.runsScored < TournamentSettings.opponentTarget))
             {
                 // When both run out on the same ball, the out-of-balls branch wins, and the loss
                 // is shown through DisplayLose rather than a direct scene load.

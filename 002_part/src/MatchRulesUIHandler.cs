@@ -7,11 +7,10 @@ public class MatchRulesUIHandler : MonoBehaviour
 
 	public Text totalWicketsText;
 
-	private void Start()
+	private void OnEnable()
 	{
-		// Gully 1 plays 5 overs and 5 wickets; every other mode is unlimited balls and 1 wicket.
-		// Read only once in Start.
-		if (GameConstants.currentMode == ModesEnum.Gully1)
+		// The 5-wicket arcade plays 5 overs and 5 wickets; the 1-wicket arcade is unlimited balls and 1 wicket.
+		if (GameConstants.currentMode == ModesEnum.ArcadeMode1)
 		{
 			matchLengthText.text = "5 Overs";
 			totalWicketsText.text = "5 Wickets";

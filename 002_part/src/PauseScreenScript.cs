@@ -249,6 +249,7 @@ public class PauseScreenScript : MonoBehaviour
         }
         else
         {
+            GameConstants.currentShopScreen = "RematchScreen";
             Application.LoadLevelAdditive("Store");
             Messenger.Broadcast<string>("LoadStore", "RematchScreen");
 

@@ -206,7 +206,7 @@ public class TutorialManager :MonoBehaviour
 			col.transform.gameObject.SetActive (false);
 			SoundManager.PlayBatHit (batCol.hitSound);
 			Debug.Log ("Colname: " + col.transform.name);
-			StartCoroutine (batCol.NeutralizeHit (col.gameObject));
+			batCol.StartCoroutine (batCol.NeutralizeHit (col.gameObject));
 			shotBall01.ShotHit(BallHitShots.StraightDrive_4);
 			shotBall01.trail.enabled = true;
 			umpireGuy.UmpireRuns(UmpireActions.Four);
@@ -221,7 +221,7 @@ public class TutorialManager :MonoBehaviour
 			col.transform.gameObject.SetActive (false);
 			SoundManager.PlayBatHit (batCol.hitSound);
 			Debug.Log ("Colname: " + col.transform.name);
-			StartCoroutine (batCol.NeutralizeHit (col.gameObject));
+			batCol.StartCoroutine (batCol.NeutralizeHit (col.gameObject));
 			shotBall01.ShotHit(BallHitShots.Defense);
 			StartCoroutine(Transition(phase04));
 		}
@@ -233,7 +233,7 @@ public class TutorialManager :MonoBehaviour
 			col.transform.gameObject.SetActive (false);
 			SoundManager.PlayBatHit (batCol.hitSound);
 			Debug.Log ("Colname: " + col.transform.name);
-			StartCoroutine (batCol.NeutralizeHit (col.gameObject));
+			batCol.StartCoroutine (batCol.NeutralizeHit (col.gameObject));
 			// This shot is scripted to end in a one-bounce catch, and FielderAct then plays the
 			// out that moves phase 4 on.
 			shotBall01.ShotHit(BallHitShots.Hook_Pos05_OneBounceCatch);
@@ -247,7 +247,7 @@ public class TutorialManager :MonoBehaviour
 			col.transform.gameObject.SetActive (false);
 			SoundManager.PlayBatHit (batCol.hitSound);
 			Debug.Log ("Colname: " + col.transform.name);
-			StartCoroutine (batCol.NeutralizeHit (col.gameObject));
+			batCol.StartCoroutine (batCol.NeutralizeHit (col.gameObject));
 			// No transition is started here; leaving phase 5 is triggered from elsewhere through
 			// BeginTransition.
 			shotBall01.ShotHit(BallHitShots.StraightDrive_Scooter);

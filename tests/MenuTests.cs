@@ -1,0 +1,114 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>
+/// Issue 7: the main menu: mode screens and the back key, profile names, sign-in and achievements, promo links,
+/// the permission popup, the spin wheel and the way back after a match.
+/// </summary>
+public class MenuTests
+{
+	const string ToMenu = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\n";
+
+	/// <summary>
+	/// What each `show` printed, in order.
+	/// </summary>
+	static string[] Shows(string log)
+	{
+		return Regex.Split(log, "^> show\n", RegexOptions.Multiline).Skip(1).Select(s => Regex.Split(s, "^> ", RegexOptions.Multiline)[0]).ToArray();
+	}
+
+	[Fact]
+	public void EachModeOpensItsScreenAndShowSelectModeMenuReturns()
+	{
+		string[] shows = Shows(Play.Run(MatchTests.NewPlayer(), ToMenu + "show\ntap SelectModeUIHandler.loadMode1\nshow\ntap SelectModeUIHandler.showSelectModeMenu\n"
+			+ "tap SelectModeUIHandler.loadMode2\nshow\ntap SelectModeUIHandler.showSelectModeMenu\ntap SelectModeUIHandler.loadMode3\nshow\ntap SelectModeUIHandler.showSelectModeMenu\nshow"));
+		Assert.Contains("MainMenu/Title", shows[0]);
+		Assert.Contains("Arcade/Modes/Title", shows[1]);
+		Assert.DoesNotContain("MainMenu/Title", shows[1]);
+		Assert.Contains("Modes/Tournaments/Title", shows[2]);
+		Assert.DoesNotContain("Arcade/Modes/Title", shows[2]);
+		Assert.Contains("Modes/Gullies/Title", shows[3]);
+		Assert.DoesNotContain("Modes/Tournaments/Title", shows[3]);
+		Assert.Contains("MainMenu/Title", shows[4]);
+		Assert.DoesNotContain("Modes/Gullies/Title", shows[4]);
+	}
+
+	[Fact]
+	public void TheBackKeyFollowsTheRoutes()
+	{
+		// Back on the menu just come from the intro reloads the menu; back from the rules (venue state) opens the 5W/1W choice again.
+		string log = Play.Run(MatchTests.NewPlayer(), ToMenu + "key Escape\nwait 1\ntap SelectModeUIHandler.loadMode1\ntap ArcadeMenuBtnScript.LoadArcadeMode1\n"
+			+ "tap ArcadeMenuBtnScript.selectVenue 2\nkey Escape\nwait 1\nshow");
+		Assert.Equal(2, Regex.Matches(log, "Scene loaded: MenuScene").Count);
+		string shown = Shows(log)[0];
+		Assert.Contains("Arcade/Modes/Title", shown);
+		Assert.DoesNotContain("Rules", shown);
+		Assert.DoesNotContain("Venues", shown);
+	}
+
+	[Fact]
+	public void SignInSignsInThenShowsTheAchievements()
+	{
+		string data = MatchTests.NewPlayer();
+		string log = Play.Run(data, ToMenu + "tap GooglePlayScript.SignOutHandler\ntap SelectModeUIHandler.signIn\ntap SelectModeUIHandler.signIn");
+		string menu = log.Substring(log.IndexOf("> tap GooglePlayScript.SignOutHandler"));
+		Assert.Matches("SIGN IN[^>]*Play Games: signed in[^>]*authenticationSucceededEvent[^>]*> tap SelectModeUIHandler.signIn\nPlay Games: achievements shown", menu);
+		// The e-mail goes with the first sign-in only (at boot here), not with later ones nor on the next start.
+		Assert.Single(Regex.Matches(log, "sending e-mail"));
+		Assert.DoesNotContain("sending e-mail", Play.Run(data, ToMenu));
+	}
+
+	[Fact]
+	public void PromoLinksOpenOnlineAndTakeTheNoNetworkPathOffline()
+	{
+		const string clicks = "wait 1\nshow\ntap DynamicAlsoPlay.promoClick1\ntap SelectModeUIHandler.alsoPlayLinks 1";
+		using (Server server = Server.Start())
+		{
+			string online = Play.Run(MatchTests.NewPlayer(), ToMenu + clicks, server.Address);
+			Assert.Contains("Games/Title: Also Play", Shows(online)[0]);
+			Assert.DoesNotContain("AlsoPlay/Loading", Shows(online)[0]);
+			Assert.Contains("OpenURL: " + server.Address + "/promo/one", online);
+			Assert.Contains("OpenURL: " + server.Address + "/promo/four", online);
+		}
+		string offline = Play.Run(MatchTests.NewPlayer(), ToMenu + clicks);
+		Assert.Contains("Games/Title: Also Play", Shows(offline)[0]);
+		Assert.Contains("Toast: No Internet Connection", offline);
+		Assert.Contains("Alert: Not Connected / Network not available!", offline);
+		Assert.DoesNotContain("OpenURL", offline);
+	}
+
+	[Fact]
+	public void ThePermissionPopupShowsOnceAndAsksThePhone()
+	{
+		string data = MatchTests.NewPlayer();
+		string log = Play.Run(data, ToMenu + "show\ntap PermissionScript.GAPermissionContinue\ntap PermissionScript.AskPermission\nwait 1\nshow");
+		Assert.Contains("Allow location and microphone", Shows(log)[0]);
+		Assert.Contains("Permissions requested: android.permission.ACCESS_COARSE_LOCATION, android.permission.RECORD_AUDIO", log);
+		Assert.DoesNotContain("Allow location and microphone", Shows(log)[1]);
+		Assert.DoesNotContain("Allow location and microphone", Play.Run(data, ToMenu + "tap PermissionScript.ShowPermissionPopup\nshow"));
+	}
+
+	[Fact]
+	public void TheSpinWheelShowsTheSpinsLeftAndSkipReturns()
+	{
+		string data = MatchTests.NewPlayer();
+		Play.SetPref(data, "First Time Play", 1);
+		Play.SetPref(data, "SpinCount", 3);
+		string[] shows = Shows(Play.Run(data, ToMenu + "tap SelectModeUIHandler.spinWheel\nshow\ntap SelectModeUIHandler.spinWheelSkip\nshow"));
+		Assert.Contains("SpinWheel/Spins: 3", shows[0]);
+		Assert.DoesNotContain("MainMenu/Title", shows[0]);
+		Assert.Contains("MainMenu/Title", shows[1]);
+	}
+
+	[Fact]
+	public void HomeFromAnArcadeMatchReopensTheArcadeScreen()
+	{
+		string log = Play.Run(MatchTests.NewPlayer(), MatchTests.ToArcadeMatch + "wait 3\ntap PauseScreenScript.homePressed\nwait 1\nshow");
+		string back = log.Substring(log.IndexOf("> tap PauseScreenScript.homePressed"));
+		Assert.Contains("Scene loaded: MenuScene", back);
+		Assert.Contains("Arcade/Modes/Title", Shows(back)[0]);
+		Assert.DoesNotContain("MainMenu/Title", Shows(back)[0]);
+		Assert.DoesNotContain("Select Arcade / Tapped", back);
+	}
+}

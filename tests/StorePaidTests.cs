@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using Prime31;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// Issue 11: a paid coin pack, with billing set to paid by this test's own call, so the host runs in this process;
+/// the only test that does.
+/// </summary>
+public class StorePaidTests
+{
+	[Fact]
+	public void APaidCoinPackCreditsItsCoinsWhichBuyARematchPack()
+	{
+		string data = MatchTests.NewPlayer();
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", data);
+		Environment.SetEnvironmentVariable("RANDOM_SEED", "1");
+		IAP.answerPaid = true;
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			GameHost host = new GameHost();
+			host.Start();
+			foreach (string line in "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\ntap CoinScreenUIScript.buyCoinPack1\ntap StoreUIScript.loadScreen RematchScreen".Split('\n'))
+			{
+				host.Do(line);
+			}
+			// The player presses rematch pack 1's button (100 coins for 1 rematch).
+			GameObject.Find("StoreObject/RematchScreen/GetButton1").GetComponent<Button>().onClick.Invoke();
+			host.Do("show");
+		}
+		finally
+		{
+			Console.SetOut(console);
+			IAP.answerPaid = false;
+		}
+		string log = output.ToString();
+		Assert.Contains("Purchased com.ralnovan.gullycoinpack1: 500 coins", log);
+		Assert.Equal(400, StoreConstants.coinBalance);
+		// A new player starts with 10 rematches.
+		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 11", log);
+	}
+}
