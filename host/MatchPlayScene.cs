@@ -30,7 +30,13 @@ public static partial class SceneTable
 		match.ExtraElements = new List<Extras>(s.Many<Extras>("Extras/Extra", 22));
 		match.ExtraElements.ForEach(e => e.gameObject.SetActive(false));
 		MatchManagerScript manager = s.Add<MatchManagerScript>();
-		manager.arcadeModeUI = s.Add<ArcadeMatchUIScript>("ArcadeHUD").gameObject;
+		// The arcade HUD's scene layout is the 5-wicket one: the 1-wicket panel, its score and the best scores start hidden.
+		ArcadeMatchUIScript arcadeHUD = s.Add<ArcadeMatchUIScript>("ArcadeHUD");
+		manager.arcadeModeUI = arcadeHUD.gameObject;
+		arcadeHUD.scorePanel = s.Obj("ArcadeHUD/ScorePanel");
+		arcadeHUD.arcadePanel = s.Hidden("ArcadeHUD/ArcadePanel");
+		arcadeHUD.lblBestScores = s.Obj("ArcadeHUD/ArcadePanel/lblBestScores").AddComponent<UnityEngine.UI.Text>();
+		arcadeHUD.runsScoredText2 = s.Obj("ArcadeHUD/ArcadePanel/runsScoredText2").AddComponent<UnityEngine.UI.Text>();
 		manager.tournamentModeUI = s.Add<TournamentMatchUIScript>("TournamentHUD").gameObject;
 		s.Add<Umpire>();
 		s.Add<StumpCollider>("Stumps");

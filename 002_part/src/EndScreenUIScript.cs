@@ -145,7 +145,7 @@ public class EndScreenUIScript : MonoBehaviour
             if (MatchConstants.isCurrentMatchWin)
             {
                 StartCoroutine(PostScore(2));
-                if (MatchConstants.gully1MatchNumber == 14 || MatchConstants.gully2MatchNumber == 14 || MatchConstants.gully3MatchNumber == 14)
+                if (GameConstants.GetGullyMatchNum() == 15)
                 {
                     if (GameConstants.currentMode==ModesEnum.Gully1)
                     {
@@ -240,6 +240,8 @@ public class EndScreenUIScript : MonoBehaviour
                 currentTourney.currentStage++;
                 currentTourney.currentMatch = 0;
                 ProcessIndirectFixtures();
+                currentFixtures = currentTourney.stageFixtures[currentTourney.currentStage];
+                i = -1;
 
                 //If stage was group stage, reset points
                 if (currentTourney.currentStage == currentTourney.stageNames.Length - 2)
@@ -350,7 +352,7 @@ public class EndScreenUIScript : MonoBehaviour
         else if (GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
         {
 
-            if (MatchConstants.gully1MatchNumber == 14||MatchConstants.gully2MatchNumber==14||MatchConstants.gully3MatchNumber==14)
+            if (GameConstants.GetGullyMatchNum() == 15)
             {
                 if (MatchConstants.hasWonGully1 && MatchConstants.hasWonGully2 && MatchConstants.hasWonGully3)
                 {

@@ -43,6 +43,7 @@ public class KnockoutScript : MonoBehaviour {
 		// agree.
 		GameConstants.tournaMents[GameConstants.CurrentTourneyIndex].status = TourneyStatus.Lost;
 		GameConstants.tournaMents[GameConstants.CurrentTourneyIndex].lastStatus = TourneyStatus.Lost;
+		GameConstants.PersistTourneyProgress();
 
 		// Makes the menu scene open on mode selection with the tournament screen showing.
 		BackBtnHandler.currentScreen = ScreensEnum.SelectModeScreen;

@@ -84,7 +84,7 @@ public class ManageTeamScript : MonoBehaviour {
 				players2[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player5Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
-				girlPlayerNames [0] = MatchConstants.player4Name;
+				girlPlayerNames [0] = MatchConstants.player5Name;
 				PlayerPrefsX.SetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS, girlPlayerNames);
 			}
 			break;
@@ -154,7 +154,7 @@ public class ManageTeamScript : MonoBehaviour {
 				players2[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player5Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
-				girlPlayerNames [0] = MatchConstants.player4Name;
+				girlPlayerNames [0] = MatchConstants.player5Name;
 				PlayerPrefsX.SetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS, girlPlayerNames);
 			}
 			break;

@@ -870,10 +870,10 @@ public class MatchPlay : MonoBehaviour
 				pauseButton.enabled = true;
 
 				if (isBowling) {
-						// This takes back the interrupted delivery. Tournament and GullyKaRaja
-						// modes add a ball to the pool, while other modes take one away.
+						// This takes back the interrupted delivery. The 5-wicket arcade, Tournament
+						// and GullyKaRaja modes add a ball to the pool, while other modes take one away.
 						SetBallsInOver (GetBallsInOver () - 1);
-						if (GameConstants.currentMode == ModesEnum.TournamentCup1 || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode
+						if (GameConstants.currentMode == ModesEnum.ArcadeMode1 || GameConstants.currentMode == ModesEnum.TournamentCup1 || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode
 			    || GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode) {
 								MatchManagerScript.totalBallsAvailable++;
 						} else {

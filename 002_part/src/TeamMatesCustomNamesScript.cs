@@ -108,6 +108,7 @@ public class TeamMatesCustomNamesScript : MonoBehaviour {
 			playerOrders [3].gameObject.SetActive (true);
 			playerEditButtons [3].SetActive (true);
 			playerNames [3].SetActive (true);
+			playerNamesButtonTexts [3].GetComponentInParent<Button>().enabled = true;
 		//Setting up the name texts
 		myNameText.text = PlayerPrefs.GetString(PlayerPrefTerms.STANDARD_PLAYER_NAME);
 		if (GameConstants.currentTeamType == TeamTypeEnum.Type2) {

@@ -428,6 +428,7 @@ public class TournamentModeUIHandler : MonoBehaviour {
 			MatchConstants.player4Name = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[3];
 			MatchConstants.player5Name = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[4];
 			GameConstants.currentTeamType = TeamTypeEnum.Type1;
+			GameConstants.tournaMents [GameConstants.CurrentTourneyIndex].teamType = TeamTypeEnum.Type1;
 			MatchConstants.tournament1TeamType =1;
 			GameConstants.tournaMents [GameConstants.CurrentTourneyIndex].isUmpireHired = false;
 			selectedTournament("New");
@@ -447,6 +448,7 @@ public class TournamentModeUIHandler : MonoBehaviour {
 			MatchConstants.player5Name = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[4];
 			MatchConstants.tournament1TeamType =2;
 			GameConstants.currentTeamType = TeamTypeEnum.Type2;
+			GameConstants.tournaMents [GameConstants.CurrentTourneyIndex].teamType = TeamTypeEnum.Type2;
 			GameConstants.tournaMents [GameConstants.CurrentTourneyIndex].isUmpireHired = false;
 			selectedTournament("New");
 		}
