@@ -144,10 +144,36 @@ public class GameHost
 			.FirstOrDefault(m => m.Name == name && m.GetParameters().Length == count);
 		if (method == null)
 		{
-			throw new ArgumentException("No button " + target);
+			TapControl(type, name, target);
+			return;
 		}
 		object[] args = count == 0 ? new object[0] : new[] { Convert(value, method.GetParameters()[0].ParameterType) };
 		method.Invoke(method.IsStatic ? null : Live(type), args);
+	}
+
+	/// <summary>
+	/// A tap on a button or a toggle that a component holds in a field, as the player's finger would do it.
+	/// </summary>
+	static void TapControl(System.Type type, string name, string target)
+	{
+		FieldInfo field = type.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+		Selectable control = field == null ? null : field.GetValue(Live(type)) as Selectable;
+		if (control == null)
+		{
+			throw new ArgumentException("No button " + target);
+		}
+		if (!control.gameObject.activeInHierarchy)
+		{
+			throw new ArgumentException(target + " is not on screen");
+		}
+		if (control is Toggle)
+		{
+			((Toggle)control).isOn = !((Toggle)control).isOn;
+		}
+		else
+		{
+			((Button)control).onClick.Invoke();
+		}
 	}
 
 	static object Convert(string value, System.Type type)

@@ -69,8 +69,9 @@ public class GullyTests
 	public void ALostMatchTakesTheStakeAndTooFewCoinsHideTheStakes()
 	{
 		string data = Player(30);
-		Play.Run(data, NewGully1 + Bet + "tap GullyKaRajaScript.startTheGame\nwait 250\ntap EndScreenUIScript.tournamentLoseContinueButton\nwait 1");
-		Assert.Equal("20", Play.Pref(data, "coinBalance"));
+		string stakes = Play.Run(data, NewGully1 + Bet + "tap BettingScreenScript.toggle3\nwait 0.5\ntap BettingScreenScript.toggle2\nwait 0.5\ntap GullyKaRajaScript.startTheGame\nwait 250\ntap EndScreenUIScript.tournamentLoseContinueButton\nwait 1");
+		Assert.Contains("Toast: You do not have 50 coins!", stakes);
+		Assert.Equal("5", Play.Pref(data, "coinBalance"));
 		Assert.Equal(new[] { "unlocked", "locked" }, Play.PrefArray(data, "Gully 1 Match Status").Take(2));
 		Play.SetPref(data, "coinBalance", 9);
 		string log = Play.Run(data, ToGullies + "tap GullyKaRajaUIHandler.loadGully1\n" + Bet + "show");
