@@ -37,14 +37,33 @@ public class MenuTests
 	[Fact]
 	public void TheBackKeyFollowsTheRoutes()
 	{
-		// Back on the menu just come from the intro reloads the menu; back from the rules (venue state) opens the 5W/1W choice again.
+		// Back on the menu just come from the intro reloads the menu; from the arcade rules (venue state) it opens the 5W/1W choice again;
+		// from a tourney's screen, the tourney list; from a gully's ladder, the gully list.
 		string log = Play.Run(MatchTests.NewPlayer(), ToMenu + "key Escape\nwait 1\ntap SelectModeUIHandler.loadMode1\ntap ArcadeMenuBtnScript.LoadArcadeMode1\n"
-			+ "tap ArcadeMenuBtnScript.selectVenue 2\nkey Escape\nwait 1\nshow");
+			+ "tap ArcadeMenuBtnScript.selectVenue 2\nkey Escape\nwait 1\nshow\ntap SelectModeUIHandler.showSelectModeMenu\ntap SelectModeUIHandler.loadMode2\n"
+			+ "tap TournamentModeUIHandler.tourneyLoad 0\ntap TournamentModeUIHandler.teamType1Selected\ntap TeamMatesCustomNamesScript.SkipAction\ntap TournamentUIScript.FixturesShown\n"
+			+ "key Escape\nwait 1\nshow\ntap SelectModeUIHandler.showSelectModeMenu\ntap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\n"
+			+ "tap GullyKaRajaUIHandler.teamType1Selected\nkey Escape\nwait 1\nshow");
 		Assert.Equal(2, Regex.Matches(log, "Scene loaded: MenuScene").Count);
-		string shown = Shows(log)[0];
-		Assert.Contains("Arcade/Modes/Title", shown);
-		Assert.DoesNotContain("Rules", shown);
-		Assert.DoesNotContain("Venues", shown);
+		string[] shows = Shows(log);
+		Assert.Contains("Arcade/Modes/Title", shows[0]);
+		Assert.DoesNotContain("Rules", shows[0]);
+		Assert.DoesNotContain("Venues", shows[0]);
+		Assert.Contains("Modes/Tournaments/Title", shows[1]);
+		Assert.Contains("Modes/Gullies/Title", shows[2]);
+		Assert.DoesNotContain("Gully1/Match1", shows[2]);
+	}
+
+	[Fact]
+	public void TheProfileSavesTheTeamAndAnEmptyNameAsPlayer()
+	{
+		string data = MatchTests.NewPlayer();
+		string log = Play.Run(data, ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow\ntype PlayerUIScript.playerTeamText Lane Lions\n"
+			+ "type PlayerUIScript.playerNameText\ntap PlayerUIScript.teamPlayerNameButton\ntap PlayerUIScript.teamNamePlayButton");
+		Assert.Contains("Profile/playerTeamText: Player Team", Shows(log)[0]);
+		Assert.Equal("Lane Lions", Play.Pref(data, "Standard Player Team"));
+		Assert.Equal("Player", Play.Pref(data, "Standard Player Name"));
+		Assert.DoesNotContain("Profile/", Shows(Play.Run(data, ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow"))[0]);
 	}
 
 	[Fact]
@@ -102,7 +121,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void HomeFromAnArcadeMatchReopensTheArcadeScreen()
+	public void HomeFromAMatchReopensItsMode()
 	{
 		string log = Play.Run(MatchTests.NewPlayer(), MatchTests.ToArcadeMatch + "wait 3\ntap PauseScreenScript.homePressed\nwait 1\nshow");
 		string back = log.Substring(log.IndexOf("> tap PauseScreenScript.homePressed"));
@@ -110,5 +129,10 @@ public class MenuTests
 		Assert.Contains("Arcade/Modes/Title", Shows(back)[0]);
 		Assert.DoesNotContain("MainMenu/Title", Shows(back)[0]);
 		Assert.DoesNotContain("Select Arcade / Tapped", back);
+		// A gully match goes back to its ladder through MenuDispatcherScript.
+		log = Play.Run(MatchTests.NewPlayer(), ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\ntap GullyKaRajaUIHandler.teamType1Selected\n"
+			+ "tap GullyKaRajaScript.playGame\ntap GullyKaRajaScript.startTheGame\nwait 3\ntap PauseScreenScript.homePressed\nwait 1\nshow");
+		Assert.Contains("Gully1/Match1/Opponent", Shows(log)[0]);
+		Assert.DoesNotContain("MainMenu/Title", Shows(log)[0]);
 	}
 }
