@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading;
 
@@ -41,14 +42,15 @@ public sealed class Server : IDisposable
 		};
 		Process process = Process.Start(start);
 		process.BeginOutputReadLine();
+		using HttpClient client = new HttpClient();
 		for (int tries = 0; tries < 100; tries++)
 		{
 			try
 			{
-				new TcpClient("127.0.0.1", port).Dispose();
+				client.GetStringAsync("http://127.0.0.1:" + port + "/games/init").Wait();
 				break;
 			}
-			catch (SocketException)
+			catch (AggregateException)
 			{
 				Thread.Sleep(100);
 			}
