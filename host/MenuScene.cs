@@ -45,24 +45,19 @@ public static partial class SceneTable
 			field.SetValue(popups, s.Hidden("Popups/" + field.Name));
 		}
 		// The screens' titles, so that `show` tells which screen is up (added straight to their objects: Fill must not take them for the code's Text fields).
-		Label(s, "Menu/MainMenu/Title", "Main Menu");
-		Label(s, "Menu/Modes/Arcade/Modes/Title", "Arcade: 5 Wickets or 1 Wicket");
-		Label(s, "Menu/Modes/Arcade/Venues/Title", "Venues");
-		Label(s, "Menu/Modes/Tournaments/Title", "Tournaments");
-		Label(s, "Menu/Modes/Gullies/Title", "Gullies");
-		Label(s, "Menu/SpinWheel/Title", "Spin Wheel");
-		Label(s, "Menu/LoadingScreen/Title", "Loading...");
-		Label(s, "Menu/MainMenu/AlsoPlay/Loading/Title", "Loading...");
-		Label(s, "Menu/MainMenu/AlsoPlay/Games/Title", "Also Play");
-		Label(s, "PermissionScript/Popup/Title", "Allow location and microphone");
+		Label(s.Obj("Menu/MainMenu/Title"), "Main Menu");
+		Label(s.Obj("Menu/Modes/Arcade/Modes/Title"), "Arcade: 5 Wickets or 1 Wicket");
+		Label(s.Obj("Menu/Modes/Arcade/Venues/Title"), "Venues");
+		Label(s.Obj("Menu/Modes/Tournaments/Title"), "Tournaments");
+		Label(s.Obj("Menu/Modes/Gullies/Title"), "Gullies");
+		Label(s.Obj("Menu/SpinWheel/Title"), "Spin Wheel");
+		Label(s.Obj("Menu/LoadingScreen/Title"), "Loading...");
+		Label(s.Obj("Menu/MainMenu/AlsoPlay/Loading/Title"), "Loading...");
+		Label(s.Obj("Menu/MainMenu/AlsoPlay/Games/Title"), "Also Play");
+		Label(s.Obj("PermissionScript/Popup/Title"), "Allow location and microphone");
 		MenuTournaments(s, menu);
 		MenuGullies(s, menu);
 		MenuRecords(s, menu);
-	}
-
-	static void Label(SceneBuilder s, string path, string text)
-	{
-		s.Obj(path).AddComponent<Text>().text = text;
 	}
 
 	static partial void MenuTournaments(SceneBuilder s, SelectModeUIHandler menu);

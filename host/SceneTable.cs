@@ -56,4 +56,13 @@ public static partial class SceneTable
 		intro.exitPopup = s.Obj("ExitPopup");
 		intro.exitPopup.SetActive(false);
 	}
+
+	/// <summary>
+	/// A text on an object, so that `show` tells the player which screen or button is up; it is not one of the game's own texts.
+	/// </summary>
+	static GameObject Label(GameObject o, string text)
+	{
+		o.AddComponent<UnityEngine.UI.Text>().text = text;
+		return o;
+	}
 }

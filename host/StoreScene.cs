@@ -72,10 +72,4 @@ public static partial class SceneTable
 	{
 		return Enumerable.Range(1, count).Select(n => Label(s.Obj(path + n), "GET").AddComponent<Button>()).ToArray();
 	}
-
-	static GameObject Label(GameObject o, string text)
-	{
-		o.AddComponent<Text>().text = text;
-		return o;
-	}
 }
