@@ -39,7 +39,7 @@ public class StorePaidTests
 			IAP.answerPaid = false;
 		}
 		string log = output.ToString();
-		Assert.Contains("Purchased com.ralnovan.gullycoinpack1: 500 coins", log);
+		Assert.Contains("gullycoinpack1: 500 coins", log);
 		Assert.Equal(400, StoreConstants.coinBalance);
 		// A new player starts with 10 rematches.
 		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 11", log);

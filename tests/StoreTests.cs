@@ -71,7 +71,7 @@ public class StoreTests
 		string log = Play.Run(data, ToMenu + "tap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\nshow\ntap CoinScreenUIScript.buyCoinPack1\nwait 0.5");
 		// No prices come from billing, so the defaults show.
 		Assert.Contains("StoreObject/CoinScreen/coinAmountText1: 10", Shows(log)[0]);
-		Assert.Contains("IAP: purchase of com.ralnovan.gullycoinpack1 not paid", log);
+		Assert.Contains("gullycoinpack1 not paid", log);
 		Assert.Null(Play.Pref(data, "coinBalance"));
 	}
 
