@@ -469,15 +469,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void Run(float seconds)
-		{
-			int frames = (int)Math.Round(seconds / FrameTime);
-			for (int i = 0; i < frames; i++)
-			{
-				Frame();
-			}
-		}
-
 		public static void Frame()
 		{
 			Time.Advance();
@@ -535,27 +526,6 @@ namespace UnityEngine
 			}
 			ApplyLoads();
 			Input.Advance();
-		}
-
-		public static void Reset()
-		{
-			foreach (GameObject o in objects.ToArray())
-			{
-				Kill(o, false);
-			}
-			objects.Clear();
-			routines.Clear();
-			invokes.Clear();
-			destroys.Clear();
-			queued.Clear();
-			loads.Clear();
-			Building = false;
-			activeScene = new Scene { name = "", buildIndex = -1 };
-			SceneManager.ClearHandlers();
-			Time.Reset();
-			Input.Reset();
-			Application.quitRequested = false;
-			PlayerPrefs.Reload();
 		}
 
 		static bool Runs(MonoBehaviour b) => !b.destroyed && b.awake && !b.pending && b.enabled && b.gameObject.activeInHierarchy;
@@ -907,7 +877,6 @@ namespace UnityEngine.SceneManagement
 
 		internal static void Raise(Scene scene, LoadSceneMode mode) => sceneLoaded?.Invoke(scene, mode);
 
-		internal static void ClearHandlers() => sceneLoaded = null;
 
 		public static Scene GetActiveScene() => EngineLoop.activeScene;
 

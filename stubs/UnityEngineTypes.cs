@@ -157,13 +157,6 @@ namespace UnityEngine
 			now += deltaTime;
 			unscaledNow += EngineLoop.FrameTime;
 		}
-
-		internal static void Reset()
-		{
-			now = unscaledNow = 0;
-			frameCount = 0;
-			timeScale = 1f;
-		}
 	}
 
 	public static class Random
@@ -223,14 +216,6 @@ namespace UnityEngine
 			lastKeys.UnionWith(keys);
 			lastMouse = mouse;
 		}
-
-		internal static void Reset()
-		{
-			keys.Clear();
-			lastKeys.Clear();
-			mouse = lastMouse = false;
-			mousePosition = Vector3.zero;
-		}
 	}
 
 	public static class Screen
@@ -281,8 +266,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Reload() => store = null;
-
 		static void Remove(string key)
 		{
 			Prefs.ints.Remove(key);
@@ -325,7 +308,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		/// Host-facing: set by Quit, cleared by EngineLoop.Reset.
+		/// Host-facing: set by Quit; the host then ends.
 		public static bool quitRequested;
 
 		public static string persistentDataPath
@@ -343,8 +326,6 @@ namespace UnityEngine
 		public static string version => "1.8";
 
 		public static string loadedLevelName => SceneManager.GetActiveScene().name;
-
-		public static int loadedLevel => SceneManager.GetActiveScene().buildIndex;
 
 		public static void OpenURL(string url) => Console.WriteLine("OpenURL: " + url);
 
