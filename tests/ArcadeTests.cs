@@ -6,7 +6,7 @@ using Xunit;
 /// </summary>
 public class ArcadeTests
 {
-	const string ToArcade = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap SelectModeUIHandler.loadMode1\n";
+	const string ToArcade = Play.ToMenu + "tap SelectModeUIHandler.loadMode1\n";
 
 	/// <summary>
 	/// The 1-wicket arcade at the second venue, from the menu to its first ball.

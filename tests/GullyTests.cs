@@ -6,7 +6,7 @@ using Xunit;
 /// </summary>
 public class GullyTests
 {
-	const string ToGullies = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap SelectModeUIHandler.loadMode3\n";
+	const string ToGullies = Play.ToMenu + "tap SelectModeUIHandler.loadMode3\n";
 
 	const string NewGully1 = ToGullies + "tap GullyKaRajaUIHandler.loadGully1\ntap GullyKaRajaUIHandler.teamType1Selected\n";
 

@@ -8,7 +8,7 @@ public class MatchTests
 	/// <summary>
 	/// From the menu to the first ball of a 5-wicket arcade match, with the tutorial already seen.
 	/// </summary>
-	public const string ToArcadeMatch = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap SelectModeUIHandler.loadMode1\ntap ArcadeMenuBtnScript.LoadArcadeMode1\ntap ArcadeMenuBtnScript.selectVenue 1\ntap ArcadeMenuBtnScript.startMatch\n";
+	public const string ToArcadeMatch = Play.ToMenu + "tap SelectModeUIHandler.loadMode1\ntap ArcadeMenuBtnScript.LoadArcadeMode1\ntap ArcadeMenuBtnScript.selectVenue 1\ntap ArcadeMenuBtnScript.startMatch\n";
 
 	public static string NewPlayer()
 	{

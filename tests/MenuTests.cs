@@ -8,20 +8,10 @@ using Xunit;
 /// </summary>
 public class MenuTests
 {
-	const string ToMenu = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\n";
-
-	/// <summary>
-	/// What each `show` printed, in order.
-	/// </summary>
-	static string[] Shows(string log)
-	{
-		return Regex.Split(log, "^> show\n", RegexOptions.Multiline).Skip(1).Select(s => Regex.Split(s, "^> ", RegexOptions.Multiline)[0]).ToArray();
-	}
-
 	[Fact]
 	public void EachModeOpensItsScreenAndShowSelectModeMenuReturns()
 	{
-		string[] shows = Shows(Play.Run(MatchTests.NewPlayer(), ToMenu + "show\ntap SelectModeUIHandler.loadMode1\nshow\ntap SelectModeUIHandler.showSelectModeMenu\n"
+		string[] shows = Play.Shows(Play.Run(MatchTests.NewPlayer(), Play.ToMenu + "show\ntap SelectModeUIHandler.loadMode1\nshow\ntap SelectModeUIHandler.showSelectModeMenu\n"
 			+ "tap SelectModeUIHandler.loadMode2\nshow\ntap SelectModeUIHandler.showSelectModeMenu\ntap SelectModeUIHandler.loadMode3\nshow\ntap SelectModeUIHandler.showSelectModeMenu\nshow"));
 		Assert.Contains("MainMenu/Title", shows[0]);
 		Assert.Contains("Arcade/Modes/Title", shows[1]);
@@ -39,13 +29,13 @@ public class MenuTests
 	{
 		// Back on the menu just come from the intro reloads the menu; from the arcade rules (venue state) it opens the 5W/1W choice again;
 		// from a tourney's screen, the tourney list; from a gully's ladder, the gully list.
-		string log = Play.Run(MatchTests.NewPlayer(), ToMenu + "key Escape\nwait 1\ntap SelectModeUIHandler.loadMode1\ntap ArcadeMenuBtnScript.LoadArcadeMode1\n"
+		string log = Play.Run(MatchTests.NewPlayer(), Play.ToMenu + "key Escape\nwait 1\ntap SelectModeUIHandler.loadMode1\ntap ArcadeMenuBtnScript.LoadArcadeMode1\n"
 			+ "tap ArcadeMenuBtnScript.selectVenue 2\nkey Escape\nwait 1\nshow\ntap SelectModeUIHandler.showSelectModeMenu\ntap SelectModeUIHandler.loadMode2\n"
 			+ "tap TournamentModeUIHandler.tourneyLoad 0\ntap TournamentModeUIHandler.teamType1Selected\ntap TeamMatesCustomNamesScript.SkipAction\ntap TournamentUIScript.FixturesShown\n"
 			+ "key Escape\nwait 1\nshow\ntap SelectModeUIHandler.showSelectModeMenu\ntap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\n"
 			+ "tap GullyKaRajaUIHandler.teamType1Selected\nkey Escape\nwait 1\nshow");
 		Assert.Equal(2, Regex.Matches(log, "Scene loaded: MenuScene").Count);
-		string[] shows = Shows(log);
+		string[] shows = Play.Shows(log);
 		Assert.Contains("Arcade/Modes/Title", shows[0]);
 		Assert.DoesNotContain("Rules", shows[0]);
 		Assert.DoesNotContain("Venues", shows[0]);
@@ -58,24 +48,24 @@ public class MenuTests
 	public void TheProfileSavesTheTeamAndAnEmptyNameAsPlayer()
 	{
 		string data = MatchTests.NewPlayer();
-		string log = Play.Run(data, ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow\ntype PlayerUIScript.playerTeamText Lane Lions\n"
+		string log = Play.Run(data, Play.ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow\ntype PlayerUIScript.playerTeamText Lane Lions\n"
 			+ "type PlayerUIScript.playerNameText\ntap PlayerUIScript.teamPlayerNameButton\ntap PlayerUIScript.teamNamePlayButton");
-		Assert.Contains("Profile/playerTeamText: Player Team", Shows(log)[0]);
+		Assert.Contains("Profile/playerTeamText: Player Team", Play.Shows(log)[0]);
 		Assert.Equal("Lane Lions", Play.Pref(data, "Standard Player Team"));
 		Assert.Equal("Player", Play.Pref(data, "Standard Player Name"));
-		Assert.DoesNotContain("Profile/", Shows(Play.Run(data, ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow"))[0]);
+		Assert.DoesNotContain("Profile/", Play.Shows(Play.Run(data, Play.ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow"))[0]);
 	}
 
 	[Fact]
 	public void SignInSignsInThenShowsTheAchievements()
 	{
 		string data = MatchTests.NewPlayer();
-		string log = Play.Run(data, ToMenu + "tap GooglePlayScript.SignOutHandler\ntap SelectModeUIHandler.signIn\ntap SelectModeUIHandler.signIn");
+		string log = Play.Run(data, Play.ToMenu + "tap GooglePlayScript.SignOutHandler\ntap SelectModeUIHandler.signIn\ntap SelectModeUIHandler.signIn");
 		string menu = log.Substring(log.IndexOf("> tap GooglePlayScript.SignOutHandler"));
 		Assert.Matches("SIGN IN[^>]*Play Games: signed in[^>]*authenticationSucceededEvent[^>]*> tap SelectModeUIHandler.signIn\nPlay Games: achievements shown", menu);
 		// The e-mail goes with the first sign-in only (at boot here), not with later ones nor on the next start.
 		Assert.Single(Regex.Matches(log, "sending e-mail"));
-		Assert.DoesNotContain("sending e-mail", Play.Run(data, ToMenu));
+		Assert.DoesNotContain("sending e-mail", Play.Run(data, Play.ToMenu));
 	}
 
 	[Fact]
@@ -84,14 +74,14 @@ public class MenuTests
 		const string clicks = "wait 1\nshow\ntap DynamicAlsoPlay.promoClick1\ntap SelectModeUIHandler.alsoPlayLinks 1";
 		using (Server server = Server.Start())
 		{
-			string online = Play.Run(MatchTests.NewPlayer(), ToMenu + clicks, server.Address);
-			Assert.Contains("Games/Title: Also Play", Shows(online)[0]);
-			Assert.DoesNotContain("AlsoPlay/Loading", Shows(online)[0]);
+			string online = Play.Run(MatchTests.NewPlayer(), Play.ToMenu + clicks, server.Address);
+			Assert.Contains("Games/Title: Also Play", Play.Shows(online)[0]);
+			Assert.DoesNotContain("AlsoPlay/Loading", Play.Shows(online)[0]);
 			Assert.Contains("OpenURL: " + server.Address + "/promo/one", online);
 			Assert.Contains("OpenURL: " + server.Address + "/promo/four", online);
 		}
-		string offline = Play.Run(MatchTests.NewPlayer(), ToMenu + clicks);
-		Assert.Contains("Games/Title: Also Play", Shows(offline)[0]);
+		string offline = Play.Run(MatchTests.NewPlayer(), Play.ToMenu + clicks);
+		Assert.Contains("Games/Title: Also Play", Play.Shows(offline)[0]);
 		Assert.Contains("Toast: No Internet Connection", offline);
 		Assert.Contains("Alert: Not Connected / Network not available!", offline);
 		Assert.DoesNotContain("OpenURL", offline);
@@ -101,11 +91,11 @@ public class MenuTests
 	public void ThePermissionPopupShowsOnceAndAsksThePhone()
 	{
 		string data = MatchTests.NewPlayer();
-		string log = Play.Run(data, ToMenu + "show\ntap PermissionScript.GAPermissionContinue\ntap PermissionScript.AskPermission\nwait 1\nshow");
-		Assert.Contains("Allow location and microphone", Shows(log)[0]);
+		string log = Play.Run(data, Play.ToMenu + "show\ntap PermissionScript.GAPermissionContinue\ntap PermissionScript.AskPermission\nwait 1\nshow");
+		Assert.Contains("Allow location and microphone", Play.Shows(log)[0]);
 		Assert.Contains("Permissions requested: android.permission.ACCESS_COARSE_LOCATION, android.permission.RECORD_AUDIO", log);
-		Assert.DoesNotContain("Allow location and microphone", Shows(log)[1]);
-		Assert.DoesNotContain("Allow location and microphone", Play.Run(data, ToMenu + "tap PermissionScript.ShowPermissionPopup\nshow"));
+		Assert.DoesNotContain("Allow location and microphone", Play.Shows(log)[1]);
+		Assert.DoesNotContain("Allow location and microphone", Play.Run(data, Play.ToMenu + "tap PermissionScript.ShowPermissionPopup\nshow"));
 	}
 
 	[Fact]
@@ -114,7 +104,7 @@ public class MenuTests
 		string data = MatchTests.NewPlayer();
 		Play.SetPref(data, "First Time Play", 1);
 		Play.SetPref(data, "SpinCount", 3);
-		string[] shows = Shows(Play.Run(data, ToMenu + "tap SelectModeUIHandler.spinWheel\nshow\ntap SelectModeUIHandler.spinWheelSkip\nshow"));
+		string[] shows = Play.Shows(Play.Run(data, Play.ToMenu + "tap SelectModeUIHandler.spinWheel\nshow\ntap SelectModeUIHandler.spinWheelSkip\nshow"));
 		Assert.Contains("SpinWheel/Spins: 3", shows[0]);
 		Assert.DoesNotContain("MainMenu/Title", shows[0]);
 		Assert.Contains("MainMenu/Title", shows[1]);
@@ -126,13 +116,13 @@ public class MenuTests
 		string log = Play.Run(MatchTests.NewPlayer(), MatchTests.ToArcadeMatch + "wait 3\ntap PauseScreenScript.homePressed\nwait 1\nshow");
 		string back = log.Substring(log.IndexOf("> tap PauseScreenScript.homePressed"));
 		Assert.Contains("Scene loaded: MenuScene", back);
-		Assert.Contains("Arcade/Modes/Title", Shows(back)[0]);
-		Assert.DoesNotContain("MainMenu/Title", Shows(back)[0]);
+		Assert.Contains("Arcade/Modes/Title", Play.Shows(back)[0]);
+		Assert.DoesNotContain("MainMenu/Title", Play.Shows(back)[0]);
 		Assert.DoesNotContain("Select Arcade / Tapped", back);
 		// A gully match goes back to its ladder through MenuDispatcherScript.
-		log = Play.Run(MatchTests.NewPlayer(), ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\ntap GullyKaRajaUIHandler.teamType1Selected\n"
+		log = Play.Run(MatchTests.NewPlayer(), Play.ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\ntap GullyKaRajaUIHandler.teamType1Selected\n"
 			+ "tap GullyKaRajaScript.playGame\ntap GullyKaRajaScript.startTheGame\nwait 3\ntap PauseScreenScript.homePressed\nwait 1\nshow");
-		Assert.Contains("Gully1/Match1/Opponent", Shows(log)[0]);
-		Assert.DoesNotContain("MainMenu/Title", Shows(log)[0]);
+		Assert.Contains("Gully1/Match1/Opponent", Play.Shows(log)[0]);
+		Assert.DoesNotContain("MainMenu/Title", Play.Shows(log)[0]);
 	}
 }

@@ -1,7 +1,9 @@
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -11,6 +13,19 @@ using Xunit;
 /// </summary>
 public static class Play
 {
+	/// <summary>
+	/// From boot through the intro's play button to the menu.
+	/// </summary>
+	public const string ToMenu = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\n";
+
+	/// <summary>
+	/// What each `show` printed, in order.
+	/// </summary>
+	public static string[] Shows(string log)
+	{
+		return Regex.Split(log, "^> show\n", RegexOptions.Multiline).Skip(1).Select(s => Regex.Split(s, "^> ", RegexOptions.Multiline)[0]).ToArray();
+	}
+
 	public static string NewDataFolder()
 	{
 		return Directory.CreateTempSubdirectory("game-data-").FullName;

@@ -12,13 +12,11 @@ using Xunit;
 /// </summary>
 public class RecordsTests
 {
-	const string ToMenu = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\n";
-
 	[Fact]
 	public void TodaysChallengesAreKeptForTheDayCompletedInAMatchAndListed()
 	{
 		string data = MatchTests.NewPlayer();
-		Play.Run(data, ToMenu);
+		Play.Run(data, Play.ToMenu);
 		Play.SetPref(data, "DAILY_CHALLENGES_RUNS_SCORED", 46);
 		Play.SetPref(data, "FoursHit", 24);
 		Play.SetPref(data, "SixesHit", 14);
@@ -37,13 +35,13 @@ public class RecordsTests
 		Assert.Contains("achievement ACHIEVEMENT_ID_GOOD_FOUR unlocked", end);
 		Assert.Contains("achievement ACHIEVEMENT_ID_SAFE_SIX unlocked", end);
 
-		string[] shows = Play.Run(data, ToMenu + "tap DailyChallengesUIHandler.ShowChallenges\nshow\nkey Escape\nshow").Split("> show");
-		Assert.Contains("Challenge1/Desc: Score 50 runs today", shows[1]);
-		Assert.Contains("Challenge1/Reward: 50", shows[1]);
-		Assert.Contains("Challenge1/Done: Done", shows[1]);
-		Assert.Contains("Challenge3/Desc: Hit 3 sixes in a row", shows[1]);
-		Assert.DoesNotContain("Challenge2/Done", shows[1]);
-		Assert.DoesNotContain("DailyChallengesScreen", shows[2]);
+		string[] shows = Play.Shows(Play.Run(data, Play.ToMenu + "tap DailyChallengesUIHandler.ShowChallenges\nshow\nkey Escape\nshow"));
+		Assert.Contains("Challenge1/Desc: Score 50 runs today", shows[0]);
+		Assert.Contains("Challenge1/Reward: 50", shows[0]);
+		Assert.Contains("Challenge1/Done: Done", shows[0]);
+		Assert.Contains("Challenge3/Desc: Hit 3 sixes in a row", shows[0]);
+		Assert.DoesNotContain("Challenge2/Done", shows[0]);
+		Assert.DoesNotContain("DailyChallengesScreen", shows[1]);
 	}
 
 	[Fact]
@@ -64,7 +62,7 @@ public class RecordsTests
 	public async Task TheLeaderboardListsTheSubmittedScoresOnlineAndAlertsOffline()
 	{
 		string data = MatchTests.NewPlayer();
-		string open = ToMenu + "tap SelectModeUIHandler.showProfileScreen\ntap LeaderboardUIHandler.ShowLeaderboard\nwait 0.1\nshow\nkey Escape\nshow";
+		string open = Play.ToMenu + "tap SelectModeUIHandler.showProfileScreen\ntap LeaderboardUIHandler.ShowLeaderboard\nwait 0.1\nshow\nkey Escape\nshow";
 		using (Server server = Server.Start())
 		using (HttpClient http = new HttpClient())
 		{

@@ -8,20 +8,10 @@ using Xunit;
 /// </summary>
 public class StoreTests
 {
-	const string ToMenu = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\n";
-
-	/// <summary>
-	/// What each `show` printed, in order.
-	/// </summary>
-	static string[] Shows(string log)
-	{
-		return log.Split("> show").Skip(1).Select(s => s.Split("\n> ")[0]).ToArray();
-	}
-
 	[Fact]
 	public void TheStoreOpensOnTheAskedTabSwitchesTabsAndClosesWithTheBackKey()
 	{
-		string[] shows = Shows(Play.Run(MatchTests.NewPlayer(), ToMenu + "tap ShopButtonUIHandler.loadShop\nwait 0.5\nshow\ntap StoreUIScript.loadScreen BallScreen\nshow\nkey Escape\nwait 0.5\nshow\ntap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\nshow\ntap StoreUIScript.destroyShop\nshow"));
+		string[] shows = Play.Shows(Play.Run(MatchTests.NewPlayer(), Play.ToMenu + "tap ShopButtonUIHandler.loadShop\nwait 0.5\nshow\ntap StoreUIScript.loadScreen BallScreen\nshow\nkey Escape\nwait 0.5\nshow\ntap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\nshow\ntap StoreUIScript.destroyShop\nshow"));
 		Assert.Contains("StoreObject/BatScreen/Bat1/Equipped: EQUIPPED", shows[0]);
 		Assert.Contains("StoreObject/BallScreen/ballDynamicPrices0: 300", shows[1]);
 		Assert.DoesNotContain("BatScreen", shows[1]);
@@ -35,7 +25,7 @@ public class StoreTests
 	{
 		string data = MatchTests.NewPlayer();
 		string coins = string.Concat(Enumerable.Repeat("tap SelectModeUIHandler.increaseCoins\n", 8));
-		string[] shows = Shows(Play.Run(data, ToMenu + "tap ShopButtonUIHandler.loadShop\nwait 0.5\ntap BatScreenUIScript.getItemHandler 2\ntap BatPopupScript.buyButtonHandler\nshow\n"
+		string[] shows = Play.Shows(Play.Run(data, Play.ToMenu + "tap ShopButtonUIHandler.loadShop\nwait 0.5\ntap BatScreenUIScript.getItemHandler 2\ntap BatPopupScript.buyButtonHandler\nshow\n"
 			+ coins + "tap BatPopupScript.buyButtonHandler\nshow\ntap StoreUIScript.loadScreen BallScreen\ntap BallScreenUIScript.getItemHandler 2\ntap BallPopupScript.buyButtonHandler\nshow"));
 		// With no coins: the no-coin popup, and bat 2 still to get.
 		Assert.Contains("StoreObject/NoCoinPopup: NOT ENOUGH COINS", shows[0]);
@@ -59,7 +49,7 @@ public class StoreTests
 		Play.SetPref(data, "Bat2Status", 1);
 		string log = Play.Run(data, MatchTests.ToArcadeMatch + "wait 1\ntap PauseScreenScript.PauseGame\ntap PauseScreenScript.rematchButtonHandler\nwait 0.5\nshow\n"
 			+ "tap StoreUIScript.loadScreen BatScreen\ntap BatScreenUIScript.equipHandler 2\ntap StoreUIScript.destroyShop\ntap PauseScreenScript.PauseGame\nwait 12\nswipe up\nwait 2");
-		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 0", Shows(log)[0]);
+		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 0", Play.Shows(log)[0]);
 		Assert.Contains("Sound: batHitSounds1", log);
 		Assert.Equal("2", Play.Pref(data, "Bat2Status"));
 	}
@@ -68,9 +58,9 @@ public class StoreTests
 	public void AnUnpaidCoinPackCreditsNothing()
 	{
 		string data = MatchTests.NewPlayer();
-		string log = Play.Run(data, ToMenu + "tap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\nshow\ntap CoinScreenUIScript.buyCoinPack1\nwait 0.5");
+		string log = Play.Run(data, Play.ToMenu + "tap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\nshow\ntap CoinScreenUIScript.buyCoinPack1\nwait 0.5");
 		// No prices come from billing, so the defaults show.
-		Assert.Contains("StoreObject/CoinScreen/coinAmountText1: 10", Shows(log)[0]);
+		Assert.Contains("StoreObject/CoinScreen/coinAmountText1: 10", Play.Shows(log)[0]);
 		Assert.Contains("gullycoinpack1 not paid", log);
 		Assert.Null(Play.Pref(data, "coinBalance"));
 	}
@@ -79,17 +69,17 @@ public class StoreTests
 	public void FreeCoinsComeAgainOnlyOnceFourHoursHavePassed()
 	{
 		string data = MatchTests.NewPlayer();
-		string toCoins = ToMenu + "tap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\n";
+		string toCoins = Play.ToMenu + "tap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\n";
 		string log = Play.Run(data, toCoins + "tap CoinScreenUIScript.buyFreeCoins\nwait 0.5\nshow\ntap StoreUIScript.destroyShop\ntap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\nshow");
 		Assert.Equal("50", Play.Pref(data, "coinBalance"));
 		Assert.Contains("Notification 1 in 14400 s", log);
-		foreach (string shown in Shows(log))
+		foreach (string shown in Play.Shows(log))
 		{
 			Assert.Matches("StoreObject/CoinScreen/TimeKeeper/hour: 0[0-3]:", shown);
 			Assert.DoesNotContain("GetButton1", shown);
 		}
 		Play.SetPref(data, "CurrentHour", DateTime.Now.Hour - 5);
-		string again = Shows(Play.Run(data, toCoins + "show"))[0];
+		string again = Play.Shows(Play.Run(data, toCoins + "show"))[0];
 		Assert.Contains("StoreObject/CoinScreen/GetButton1: GET", again);
 		Assert.DoesNotContain("TimeKeeper", again);
 	}

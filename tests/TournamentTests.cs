@@ -7,7 +7,7 @@ using Xunit;
 /// </summary>
 public class TournamentTests
 {
-	const string ToList = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap SelectModeUIHandler.loadMode2\n";
+	const string ToList = Play.ToMenu + "tap SelectModeUIHandler.loadMode2\n";
 
 	/// <summary>
 	/// Plays the next fixture and wins it in its first over with well-timed swipes.

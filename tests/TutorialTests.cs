@@ -7,8 +7,6 @@ using Xunit;
 /// </summary>
 public class TutorialTests
 {
-	const string ToMenu = "wait 1\ntap IntroScript.playBtnFunction\nwait 1\n";
-
 	static string[] PhasesShown(string log)
 	{
 		return Regex.Matches(log, @"TutorialObject/(Phase0\d)").Select(m => m.Groups[1].Value).ToArray();
@@ -39,7 +37,7 @@ public class TutorialTests
 	[Fact]
 	public void FromTheMenuEachSkipLeadsOnAndTheFinishReturnsToTheMenu()
 	{
-		string log = Play.Run(MatchTests.NewPlayer(), ToMenu + "tap SelectModeUIHandler.showTutorial\nwait 1\nshow\n"
+		string log = Play.Run(MatchTests.NewPlayer(), Play.ToMenu + "tap SelectModeUIHandler.showTutorial\nwait 1\nshow\n"
 			+ string.Concat(Enumerable.Range(1, 5).Select(n => "tap Tutorial_ButtonManager.SkipPhase0" + n + "\nshow\n"))
 			+ "tap Tutorial_ButtonManager.FinishPhase07\nwait 1\nshow");
 		// Phase 6 is left out; the finish takes the tutorial and the menu's loading screen away, and no match loads.
@@ -54,7 +52,7 @@ public class TutorialTests
 	[Fact]
 	public void ASkipRightAfterAHitLeavesTheNextShotPlayable()
 	{
-		string log = Play.Run(MatchTests.NewPlayer(), ToMenu + "tap SelectModeUIHandler.showTutorial\nwait 3\nswipe up\nwait 1\n"
+		string log = Play.Run(MatchTests.NewPlayer(), Play.ToMenu + "tap SelectModeUIHandler.showTutorial\nwait 3\nswipe up\nwait 1\n"
 			+ "tap Tutorial_ButtonManager.SkipPhase01\ntap Tutorial_ButtonManager.SkipPhase02\nwait 3\nswipe tap\nwait 1");
 		Assert.Contains("Shot ball flies: Defense", log);
 	}
