@@ -149,15 +149,19 @@ public class GameHost
 		}
 		object[] args = count == 0 ? new object[0] : new[] { Convert(value, method.GetParameters()[0].ParameterType) };
 		method.Invoke(method.IsStatic ? null : Live(type), args);
+		Action click;
+		if (SceneTable.Clicks.TryGetValue(target, out click))
+		{
+			click();
+		}
 	}
 
 	/// <summary>
-	/// A tap on a button or a toggle that a component holds in a field, as the player's finger would do it.
+	/// A tap on a button or a toggle that a component holds in a field (or in an array, as field[n]), as the player's finger would do it.
 	/// </summary>
 	static void TapControl(System.Type type, string name, string target)
 	{
-		FieldInfo field = type.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-		Selectable control = field == null ? null : field.GetValue(Live(type)) as Selectable;
+		Selectable control = FieldValue(type, name) as Selectable;
 		if (control == null)
 		{
 			throw new ArgumentException("No button " + target);
@@ -189,23 +193,30 @@ public class GameHost
 		return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 	}
 
-	void TypeText(string target, string text)
+	/// <summary>
+	/// A field's value on the component on screen, or its entry n where the name ends in [n]; null for no such field.
+	/// </summary>
+	static object FieldValue(System.Type type, string name)
 	{
-		int dot = target.LastIndexOf('.');
-		string name = target.Substring(dot + 1);
 		int index = -1;
 		if (name.EndsWith("]"))
 		{
 			index = int.Parse(name.Substring(name.IndexOf('[') + 1).TrimEnd(']'));
 			name = name.Substring(0, name.IndexOf('['));
 		}
-		System.Type type = GameType(target.Substring(0, dot));
 		FieldInfo field = type.GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
-		object value = field.GetValue(field.IsStatic ? null : Live(type));
-		if (index >= 0)
+		if (field == null)
 		{
-			value = ((IList)value)[index];
+			return null;
 		}
+		object value = field.GetValue(field.IsStatic ? null : Live(type));
+		return index >= 0 ? ((IList)value)[index] : value;
+	}
+
+	void TypeText(string target, string text)
+	{
+		int dot = target.LastIndexOf('.');
+		object value = FieldValue(GameType(target.Substring(0, dot)), target.Substring(dot + 1));
 		if (value is InputField)
 		{
 			((InputField)value).text = text;

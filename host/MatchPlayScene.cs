@@ -37,7 +37,8 @@ public static partial class SceneTable
 		arcadeHUD.arcadePanel = s.Hidden("ArcadeHUD/ArcadePanel");
 		arcadeHUD.lblBestScores = s.Obj("ArcadeHUD/ArcadePanel/lblBestScores").AddComponent<UnityEngine.UI.Text>();
 		arcadeHUD.runsScoredText2 = s.Obj("ArcadeHUD/ArcadePanel/runsScoredText2").AddComponent<UnityEngine.UI.Text>();
-		manager.tournamentModeUI = s.Add<TournamentMatchUIScript>("TournamentHUD").gameObject;
+		TournamentMatchUIScript tournamentHUD = s.Add<TournamentMatchUIScript>("TournamentHUD");
+		manager.tournamentModeUI = tournamentHUD.gameObject;
 		s.Add<Umpire>();
 		s.Add<StumpCollider>("Stumps");
 		s.Add<OutOfWicketCollider>("OutOfWicket");
@@ -48,6 +49,16 @@ public static partial class SceneTable
 		PauseScreenScript pause = s.Add<PauseScreenScript>("Pause");
 		pause.pauseScreen = s.Hidden("Pause/PauseScreen");
 		pause.scoreboardScreen = s.Hidden("Pause/Scoreboard");
+		// The scoreboard's texts are on the scoreboard, which the arcade's pause shows too.
+		foreach (FieldInfo field in typeof(TournamentMatchUIScript).GetFields().Where(f => f.Name.StartsWith("scoreboard") && f.FieldType != typeof(GameObject)))
+		{
+			UnityEngine.UI.Text[] texts = field.GetValue(tournamentHUD) as UnityEngine.UI.Text[] ?? new UnityEngine.UI.Text[1];
+			for (int k = 0; k < texts.Length; k++)
+			{
+				texts[k] = s.Obj("Pause/Scoreboard/" + field.Name + (field.FieldType.IsArray ? k.ToString() : "")).AddComponent<UnityEngine.UI.Text>();
+			}
+			field.SetValue(tournamentHUD, field.FieldType.IsArray ? texts : (object)texts[0]);
+		}
 		pause.loadingScreen = s.Hidden("Pause/Loading");
 		s.Add<ReviveScript>("Revive").gameObject.SetActive(false);
 		s.Add<LoseScript>();

@@ -33,16 +33,20 @@ public static partial class SceneTable
 		s.Add<PermissionScript>().permissionPopup = s.Hidden("PermissionScript/Popup");
 		// The profile screen: the tournament and gully handlers (MenuTournaments, MenuGullies) point their profileScreen at s.Obj("Menu/Profile").
 		s.Add<PlayerUIScript>("Menu/Profile");
-		s.Hidden("Menu/Profile");
+		GameObject profile = s.Hidden("Menu/Profile");
+		// The profile's play button and the spin wheel's skip close their screens, as their onClick lists in the scene did.
+		Clicks["PlayerUIScript.teamNamePlayButton"] = () => profile.SetActive(false);
+		Clicks["SelectModeUIHandler.spinWheelSkip"] = () => { menu.spinWheelObject.SetActive(false); menu.spinWheelCloseObject.SetActive(false); };
 		s.Add<BackBtnHandler>();
 		s.Add<BottomBtnDisableHandler>();
 		s.Add<MenuDispatcherScript>();
 		s.Add<AchievementsScript>();
 		s.Add<ShopButtonUIHandler>();
 		PopUpVisibilityHandler popups = s.Add<PopUpVisibilityHandler>("Popups");
+		// The new-or-continue popups are children of tournamentNewContinueParent, which PopUpVisibilityHandler shows and hides with them.
 		foreach (FieldInfo field in typeof(PopUpVisibilityHandler).GetFields().Where(f => f.FieldType == typeof(GameObject)))
 		{
-			field.SetValue(popups, s.Hidden("Popups/" + field.Name));
+			field.SetValue(popups, s.Hidden("Popups/" + (field.Name.EndsWith("NewContinue") ? "tournamentNewContinueParent/" : "") + field.Name));
 		}
 		// The screens' titles, so that `show` tells which screen is up (added straight to their objects: Fill must not take them for the code's Text fields).
 		Label(s.Obj("Menu/MainMenu/Title"), "Main Menu");

@@ -57,8 +57,8 @@ public static partial class SceneTable
 		TourneyUnlockPopup unlock = s.Add<TourneyUnlockPopup>("Popups/tourneyUnlockPopup");
 		unlock.cupsprites = new Sprite[15];
 		s.Add<ModesUnlockScript>("Popups/tourneyUnlockPopup");
-		s.Add<TourneyContinuePopup>("Popups/tourneyNewContinue");
-		s.Add<TournamentNewContinueHandler>("Popups/tourneyNewContinue");
+		s.Add<TourneyContinuePopup>("Popups/tournamentNewContinueParent/tourneyNewContinue");
+		s.Add<TournamentNewContinueHandler>("Popups/tournamentNewContinueParent/tourneyNewContinue");
 	}
 
 	/// <summary>

@@ -12,6 +12,11 @@ public static partial class SceneTable
 	/// </summary>
 	public static readonly string[] Names = { "Init", "Intro", "MenuScene", "MatchPlayScene", "EndScene", "Store", "Tutorial", "Blank" };
 
+	/// <summary>
+	/// What a tap on a code's method does beside calling it, by the tap's target, where the scene's button did more.
+	/// </summary>
+	public static readonly Dictionary<string, Action> Clicks = new Dictionary<string, Action>();
+
 	static readonly Dictionary<string, Action<SceneBuilder>> rows = new Dictionary<string, Action<SceneBuilder>>
 	{
 		["Init"] = Init,
@@ -53,7 +58,7 @@ public static partial class SceneTable
 	static void Intro(SceneBuilder s)
 	{
 		IntroScript intro = s.Add<IntroScript>();
-		intro.exitPopup = s.Obj("ExitPopup");
+		intro.exitPopup = Label(s.Obj("ExitPopup"), "Exit the game?");
 		intro.exitPopup.SetActive(false);
 	}
 

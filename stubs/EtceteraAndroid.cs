@@ -8,15 +8,11 @@ namespace Prime31
 	{
 		public long secondsFromNow;
 		public string title;
-		public string subtitle;
-		public string tickerText;
 
 		public AndroidNotificationConfiguration(long secondsFromNow, string title, string subtitle, string tickerText)
 		{
 			this.secondsFromNow = secondsFromNow;
 			this.title = title;
-			this.subtitle = subtitle;
-			this.tickerText = tickerText;
 		}
 	}
 

@@ -12,14 +12,11 @@ namespace Prime31
 
 	public class GPGScore
 	{
-		public string leaderboardId;
-		public string playerId;
 		public long value;
 	}
 
 	public class GPGPlayerInfo
 	{
-		public string playerId;
 		public string name;
 	}
 
@@ -60,7 +57,7 @@ namespace Prime31
 
 		public static GPGPlayerInfo getLocalPlayerInfo()
 		{
-			return new GPGPlayerInfo { playerId = playerId, name = "Player" };
+			return new GPGPlayerInfo { name = "Player" };
 		}
 
 		/// Keeps the best score of each leaderboard.
@@ -111,7 +108,7 @@ namespace Prime31
 
 		static GPGScore Kept(string leaderboardId)
 		{
-			return best.TryGetValue(leaderboardId, out long value) ? new GPGScore { leaderboardId = leaderboardId, playerId = playerId, value = value } : null;
+			return best.TryGetValue(leaderboardId, out long value) ? new GPGScore { value = value } : null;
 		}
 	}
 }

@@ -22,8 +22,6 @@ namespace UnityEngine
 			set { objectName = value; }
 		}
 
-		public int GetInstanceID() => id;
-
 		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;

@@ -178,13 +178,9 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get; private set; }
 
-		public static bool GetKey(KeyCode key) => keys.Contains(key);
-
 		public static bool GetKeyDown(KeyCode key) => keys.Contains(key) && !lastKeys.Contains(key);
 
 		public static bool GetKeyUp(KeyCode key) => !keys.Contains(key) && lastKeys.Contains(key);
-
-		public static bool GetMouseButton(int button) => button == 0 && mouse;
 
 		public static bool GetMouseButtonDown(int button) => button == 0 && mouse && !lastMouse;
 
@@ -232,8 +228,6 @@ namespace UnityEngine
 		public static bool isDebugBuild => false;
 
 		public static void Log(object message) => Console.WriteLine(message);
-
-		public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
 
 		public static void LogError(object message) => Console.WriteLine("Error: " + message);
 
@@ -298,8 +292,6 @@ namespace UnityEngine
 		}
 
 		public static bool HasKey(string key) => Prefs.ints.ContainsKey(key) || Prefs.floats.ContainsKey(key) || Prefs.strings.ContainsKey(key);
-
-		public static void DeleteKey(string key) => Remove(key);
 
 		public static void DeleteAll() => store = new Store();
 

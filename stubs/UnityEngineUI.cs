@@ -155,9 +155,8 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
-
-		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) => velocity += force;
+		/// No physics runs here: the host plays each ball's flight (host/Deliveries.cs).
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { }
 	}
 
 	public class Renderer : Component

@@ -41,7 +41,7 @@ public class BootTests
 		string log = Play.Run(data, "wait 2", "http://127.0.0.1:9");
 		Assert.Contains("Scene loaded: Intro", log);
 		Assert.NotNull(Play.Pref(data, "bat2Coins"));
-		Assert.NotNull(Play.Pref(data, "hireUmpireAmount") ?? Play.Pref(data, "Downloaded Teams"));
+		Assert.Equal("500", Play.Pref(data, "hireUmpireAmount"));
 	}
 
 	[Fact]
@@ -60,8 +60,10 @@ public class BootTests
 	[Fact]
 	public void TheBackKeyTogglesTheExitPopupAndPlayOpensTheMenu()
 	{
-		string log = Play.Run(Play.NewDataFolder(), "wait 2\nkey Escape\nkey Escape\nkey Escape\ntap IntroScript.ExitNo\ntap IntroScript.playBtnFunction\nwait 1");
+		string log = Play.Run(Play.NewDataFolder(), "wait 2\nkey Escape\nshow\nkey Escape\nshow\nkey Escape\ntap IntroScript.ExitNo\ntap IntroScript.playBtnFunction\nwait 1");
 		string intro = log.Substring(log.IndexOf("> key Escape"));
+		Assert.Contains("ExitPopup: Exit the game?", Play.Shows(log)[0]);
+		Assert.DoesNotContain("ExitPopup", Play.Shows(log)[1]);
 		Assert.Matches("(?s)^> key Escape\nMoPub: banner \\S+EXIT_ID shown.*> tap IntroScript.ExitNo\nMoPub: banner \\S+EXIT_ID hidden", intro);
 		Assert.Contains("Scene loaded: MenuScene", intro);
 	}

@@ -20,9 +20,9 @@ public class MatchTests
 	[Fact]
 	public void WellTimedSwipesScoreAndATapDefends()
 	{
-		// The first ball of this seeded run is a no-ball; the swipes meet the next three.
+		// The first ball of this seeded run, bowled at Easy, is a wide; the swipes meet the next three.
 		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 7.75\nswipe up\nwait 5.5\nswipe left\nwait 5.5\nswipe tap\nwait 3\nshow");
-		Assert.Contains("Umpire signals NoBall", log);
+		Assert.Contains("Umpire signals Wide", log);
 		Assert.Contains("Umpire signals Four", log);
 		Assert.Contains("Shot ball flies: Hook", log);
 		Assert.Contains("Shot ball flies: Defense", log);
@@ -35,6 +35,7 @@ public class MatchTests
 		string log = Play.Run(NewPlayer(), ToArcadeMatch + "wait 60\nshow");
 		Assert.Contains("Overs: 1", log);
 		Assert.Matches("Balls Remaining: (1[0-9]|2[0-4]) ", log);
+		Assert.Contains("Umpire signals NoBall", log);
 		Assert.DoesNotContain("Shot ball flies", log);
 	}
 
@@ -57,10 +58,10 @@ public class MatchTests
 	public void AStraightDriveIntoAMovingTargetPaysCoinsNotRuns()
 	{
 		string data = NewPlayer();
-		string log = Play.Run(data, ToArcadeMatch + "wait 50\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 2.1\nswipe up\nwait 5\nshow");
+		string log = Play.Run(data, ToArcadeMatch + "wait 58\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 13.2\nswipe up\nwait 5\nshow");
 		Assert.Contains("Shot ball flies: StraightDrive_Scooter", log);
 		Assert.Contains("NPC Hit count: 1", log);
-		Assert.Contains("runsScoredText: 1/2", log);
+		Assert.Contains("runsScoredText: 4/1", log);
 		Assert.Equal("10", Play.Pref(data, "coinBalance"));
 	}
 }

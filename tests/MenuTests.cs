@@ -42,6 +42,11 @@ public class MenuTests
 		Assert.Contains("Modes/Tournaments/Title", shows[1]);
 		Assert.Contains("Modes/Gullies/Title", shows[2]);
 		Assert.DoesNotContain("Gully1/Match1", shows[2]);
+		// From a tourney's team names, once the menu has been reloaded, the team type choice again.
+		string teamNames = Play.Shows(Play.Run(MatchTests.NewPlayer(), Play.ToMenu + "key Escape\nwait 1\ntap SelectModeUIHandler.loadMode2\ntap TournamentModeUIHandler.tourneyLoad 0\n"
+			+ "tap TournamentModeUIHandler.teamType2Selected\nkey Escape\nshow"))[0];
+		Assert.DoesNotContain("Screens/TeamNames", teamNames);
+		Assert.DoesNotContain("Screens/Tourney", teamNames);
 	}
 
 	[Fact]
@@ -49,8 +54,9 @@ public class MenuTests
 	{
 		string data = MatchTests.NewPlayer();
 		string log = Play.Run(data, Play.ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow\ntype PlayerUIScript.playerTeamText Lane Lions\n"
-			+ "type PlayerUIScript.playerNameText\ntap PlayerUIScript.teamPlayerNameButton\ntap PlayerUIScript.teamNamePlayButton");
+			+ "type PlayerUIScript.playerNameText\ntap PlayerUIScript.teamPlayerNameButton\ntap PlayerUIScript.teamNamePlayButton\nshow");
 		Assert.Contains("Profile/playerTeamText: Player Team", Play.Shows(log)[0]);
+		Assert.DoesNotContain("Profile/", Play.Shows(log)[1]);
 		Assert.Equal("Lane Lions", Play.Pref(data, "Standard Player Team"));
 		Assert.Equal("Player", Play.Pref(data, "Standard Player Name"));
 		Assert.DoesNotContain("Profile/", Play.Shows(Play.Run(data, Play.ToMenu + "tap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\nshow"))[0]);
@@ -108,6 +114,7 @@ public class MenuTests
 		Assert.Contains("SpinWheel/Spins: 3", shows[0]);
 		Assert.DoesNotContain("MainMenu/Title", shows[0]);
 		Assert.Contains("MainMenu/Title", shows[1]);
+		Assert.DoesNotContain("SpinWheel", shows[1]);
 	}
 
 	[Fact]

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using Prime31;
-using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -25,13 +23,11 @@ public class StorePaidTests
 		{
 			GameHost host = new GameHost();
 			host.Start();
-			foreach (string line in "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\ntap CoinScreenUIScript.buyCoinPack1\ntap StoreUIScript.loadScreen RematchScreen".Split('\n'))
+			// Rematch pack 1 is 100 coins for 1 rematch.
+			foreach (string line in "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap ShopButtonUIHandler.loadCoinScreenInShop\nwait 0.5\ntap CoinScreenUIScript.buyCoinPack1\ntap StoreUIScript.loadScreen RematchScreen\ntap RematchScreenUIScript.rematchGetBtn[0]\nshow".Split('\n'))
 			{
 				host.Do(line);
 			}
-			// The player presses rematch pack 1's button (100 coins for 1 rematch).
-			GameObject.Find("StoreObject/RematchScreen/GetButton1").GetComponent<Button>().onClick.Invoke();
-			host.Do("show");
 		}
 		finally
 		{

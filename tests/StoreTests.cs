@@ -40,16 +40,24 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void FromThePauseScreenTheStoreOpensOnRematchesAndTheBatEquippedThereHitsOnResume()
+	public void FromThePauseScreenTheStoreSellsRematchPacksForCoinsAndTheBatEquippedThereHitsOnResume()
 	{
-		// A player with no rematches left, who owns bat 2.
+		// A player with no rematches left and 150 coins, who owns bat 2: pack 1 (1 rematch) costs 100 coins.
 		string data = MatchTests.NewPlayer();
 		Play.SetPref(data, "First Time Play", 1);
 		Play.SetPref(data, "Bat1Status", 2);
 		Play.SetPref(data, "Bat2Status", 1);
+		Play.SetPref(data, "coinBalance", 150);
 		string log = Play.Run(data, MatchTests.ToArcadeMatch + "wait 1\ntap PauseScreenScript.PauseGame\ntap PauseScreenScript.rematchButtonHandler\nwait 0.5\nshow\n"
+			+ "tap RematchScreenUIScript.rematchGetBtn[0]\nshow\ntap RematchScreenUIScript.rematchGetBtn[0]\nshow\n"
 			+ "tap StoreUIScript.loadScreen BatScreen\ntap BatScreenUIScript.equipHandler 2\ntap StoreUIScript.destroyShop\ntap PauseScreenScript.PauseGame\nwait 12\nswipe up\nwait 2");
-		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 0", Play.Shows(log)[0]);
+		string[] shows = Play.Shows(log);
+		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 0", shows[0]);
+		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 1", shows[1]);
+		Assert.DoesNotContain("NOT ENOUGH COINS", shows[1]);
+		Assert.Contains("StoreObject/NoCoinPopup: NOT ENOUGH COINS", shows[2]);
+		Assert.Contains("StoreObject/RematchScreen/Balance/rematchText: 1", shows[2]);
+		Assert.Equal("50", Play.Pref(data, "coinBalance"));
 		Assert.Contains("Sound: batHitSounds1", log);
 		Assert.Equal("2", Play.Pref(data, "Bat2Status"));
 	}

@@ -26,9 +26,9 @@ public class Bowler : MonoBehaviour
 		if (MatchPlay.bStopBall || MatchPlay.GetBallsInOver () >= 6) {
 			return;
 		}
-		// Extras come more often as the bowler is pushed: 6% of balls when Easy, up to 18% when Hard,
-		// half of them wides.
-		int chance = 6 + 4 * (int)InGameBowlingDifficulty.GetBowlerDifficulty ();
+		// A harder bowler bowls fewer extras: 18% of balls when Easy, down to 6% when Hard, half of
+		// them wides.
+		int chance = 18 - 4 * (int)InGameBowlingDifficulty.GetBowlerDifficulty ();
 		int roll = Random.Range (0, 100);
 		MatchPlay.isWide = roll < chance / 2;
 		MatchPlay.isNo = !MatchPlay.isWide && roll < chance;

@@ -352,7 +352,7 @@ public class EndScreenUIScript : MonoBehaviour
         else if (GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
         {
 
-            if (GameConstants.GetGullyMatchNum() == 15)
+            if (gullyKaRajaFinalWinScreen.activeSelf)
             {
                 if (MatchConstants.hasWonGully1 && MatchConstants.hasWonGully2 && MatchConstants.hasWonGully3)
                 {
@@ -394,6 +394,7 @@ public class EndScreenUIScript : MonoBehaviour
     {
         if (GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode)
         {
+            tournamentModeLoseFunction();
             BackBtnHandler.previousScreen = ScreensEnum.EndScreen;
             BackBtnHandler.currentScreen = ScreensEnum.TournamentModeSreen;
             GameConstants.ShowTourneyScreen = true;

@@ -126,6 +126,7 @@ public class TournamentModeUIHandler : MonoBehaviour {
 		Messenger.RemoveListener<string>(MessengerTerms.SHOW_TEAMTYPESELECTION_TOURNAMENT, showTeamTypeSelection);
 		Messenger.RemoveListener<string, string>(MessengerTerms.CONTINUE_NEW_GAME_TOURNAMENT, continueNewHandler);
 		Messenger.RemoveListener<string>(MessengerTerms.HIDE_TOURNAMENT_SCREENS, hideAllScreens);
+		Messenger.RemoveListener (MessengerTerms.BACK, onBack);
 	}
 	
 	/// <summary>

@@ -56,7 +56,7 @@ byte[] Handle(HttpListenerRequest req, string path, ref int status, ref string t
 		type = "image/png";
 		return png;
 	}
-	if (req.HttpMethod == "GET" && path.StartsWith("/contesting/current_leaders/gully_cricket/"))
+	if (req.HttpMethod == "GET" && path.StartsWith("/contesting/current_leaders/"))
 		return Encoding.UTF8.GetBytes(Leaders(path.Substring(path.LastIndexOf('/') + 1)));
 	if (req.HttpMethod == "POST" && path == "/submit")
 	{
