@@ -17,24 +17,27 @@ public class ArcadeTests
 	public void FiveWicketArcadeEndsAfterThirtyBallsOrFiveWicketsAndPaysTwoCoinsARun()
 	{
 		string data = MatchTests.NewPlayer();
-		// Each over's scoreboard is continued; three balls met as in MatchTests keep the wickets down to four.
-		string overs = string.Concat(Enumerable.Repeat("wait 45\nshow\ntap PauseScreenScript.ScoreBoardContinueOption true\n", 6));
+		// Each over's scoreboard is continued; three balls met as in MatchTests and a defence of the thirtieth ball,
+		// which would hit the stumps, keep the wickets down to four.
+		string over = "wait 80\nshow\ntap PauseScreenScript.ScoreBoardContinueOption true\n";
+		string overs = string.Concat(Enumerable.Repeat(over, 4));
 		string start = ToArcade + "tap ArcadeMenuBtnScript.LoadArcadeMode1\ntap ArcadeMenuBtnScript.selectVenue 1\nshow\ntap ArcadeMenuBtnScript.startMatch\n";
-		string log = Play.Run(data, start + "wait 7.75\nswipe up\nwait 5.5\nswipe left\nwait 5.5\nswipe tap\n" + overs);
+		string log = Play.Run(data, start + "wait 7.75\nswipe up\nwait 5.5\nswipe left\nwait 5.5\nswipe tap\n" + overs + "wait 72.65\nswipe tap\n" + over);
 		Assert.Contains("Rules/matchLengthText: 5 Overs", log);
 		Assert.Contains("Rules/totalWicketsText: 5 Wickets", log);
 		Assert.Contains("Balls Remaining: 24         Wickets Remaining: 5", log);
+		Assert.Contains("Pause/Scoreboard/scoreboardTotalRuns: 7", Play.Shows(log)[1]);
 		Assert.Contains("No of Wickets Down / 4", log);
-		Assert.Contains("WinUI/arcadeRunsText: 10", log);
-		Assert.Contains("WinUI/rewardText: 20", log);
+		Assert.Contains("WinUI/arcadeRunsText: 17", log);
+		Assert.Contains("WinUI/rewardText: 34", log);
 
 		// Left alone, the next match ends at the fifth wicket; Play Games gets the total of both.
-		log = Play.Run(data, start + overs);
+		log = Play.Run(data, start + overs + over);
 		Assert.Contains("No of Wickets Down / 5", log);
-		Assert.Contains("WinUI/rewardText: 2", log);
-		Assert.Contains("Play Games: score 11 to YOUR_LEADERBOARD_ID_ARCADE_5_WICKETS", log);
-		Assert.Equal("22", Play.Pref(data, "coinBalance"));
-		Assert.Equal("11", Play.Pref(data, "totalRunsScored"));
+		Assert.Contains("WinUI/rewardText: 18", log);
+		Assert.Contains("Play Games: score 26 to YOUR_LEADERBOARD_ID_ARCADE_5_WICKETS", log);
+		Assert.Equal("52", Play.Pref(data, "coinBalance"));
+		Assert.Equal("26", Play.Pref(data, "totalRunsScored"));
 	}
 
 	[Fact]
@@ -65,7 +68,7 @@ public class ArcadeTests
 		Assert.Matches("key Escape(?:(?!Bowled ball)[\\s\\S])*PauseScreenScript.PauseGame", log);
 		Assert.Contains("Alert: Not Connected", log);
 		Assert.Contains("MatchPlay/timerDisplay: 2", log);
-		Assert.Contains("Balls Remaining: 27         Wickets Remaining: 5", log);
+		Assert.Contains("Balls Remaining: 28         Wickets Remaining: 5", log);
 		Assert.Matches("homePressed[\\s\\S]*Scene loaded: MenuScene", log);
 		Assert.Equal("0", Play.Pref(data, "soundsEnabled"));
 	}
@@ -75,8 +78,8 @@ public class ArcadeTests
 	{
 		using (Server server = Server.Start())
 		{
-			string watched = Play.Run(MatchTests.NewPlayer(), ToArcade + ToOneWicketMatch + "wait 12\ntap ReviveScript.WatchVideo\nwait 10\nshow\nwait 20", server.Address);
-			Assert.Contains("Unity Ads: video gullyCricketAndroidRewardedAds shown", watched);
+			string watched = Play.Run(MatchTests.NewPlayer(), ToArcade + ToOneWicketMatch + "wait 12\ntap ReviveScript.WatchVideo\nwait 10\nshow\nwait 45", server.Address);
+			Assert.Contains("Unity Ads: video " + GameConstants.unityRewardZoneID + " shown", watched);
 			Assert.Matches("WatchVideo(?:(?!Scene loaded)[\\s\\S])*Scene: MatchPlayScene", watched);
 			Assert.Contains("No of Wickets Down / 1", watched);
 			// The video restarts the interstitial's timer, so none shows at this end.
@@ -113,13 +116,13 @@ public class ArcadeTests
 	{
 		string data = MatchTests.NewPlayer();
 		Play.SetPref(data, "coinBalance", 30);
-		// Scoreboards are continued at once; the taps defend the balls that would be bowled, and the last ball goes for six (8 + 6 against 13).
-		int[] defends = { 45, 255, 334, 584, 1044, 1084 };
-		string play = string.Concat(Enumerable.Range(1, 1240).Select(i => "wait 0.1\ntap PauseScreenScript.ScoreBoardContinueOption true\n" + (defends.Contains(i) ? "swipe tap\n" : "")));
+		// Scoreboards are continued at once; the taps defend the balls that would be bowled, and the last ball goes for six (11 + 6 against 13).
+		int[] defends = { 162, 253, 292, 371, 411, 621, 712, 791, 989 };
+		string play = string.Concat(Enumerable.Range(1, 1278).Select(i => "wait 0.1\ntap PauseScreenScript.ScoreBoardContinueOption true\n" + (defends.Contains(i) ? "swipe tap\n" : "")));
 		string log = Play.Run(data, "wait 1\ntap IntroScript.playBtnFunction\nwait 1\ntap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\ntap GullyKaRajaUIHandler.teamType1Selected\n"
-			+ "tap GullyKaRajaScript.playGame\nshow\ntap GullyKaRajaScript.startTheGame\nwait 2.3\nswipe up\nwait 5\n" + play + "swipe up\nwait 5\nshow");
+			+ "tap GullyKaRajaScript.playGame\nshow\ntap GullyKaRajaScript.startTheGame\nwait 13.3\nswipe up\nwait 5\n" + play + "swipe up\nwait 5\nshow");
 		Assert.Contains("TARGET: Score 13 in 30 balls", log);
-		Assert.Matches("TotalRunsOnBoard: 14 [\\s\\S]*BALL DELIVERY TOURNAMENT50", log);
+		Assert.Matches("TotalRunsOnBoard: 17 [\\s\\S]*BALL DELIVERY TOURNAMENT50", log);
 		Assert.Contains("GKR-Win-", log);
 		Assert.Equal("50", Play.Pref(data, "coinBalance"));
 	}

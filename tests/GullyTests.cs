@@ -13,11 +13,12 @@ public class GullyTests
 	const string Bet = "tap GullyKaRajaScript.playGame\n";
 
 	/// <summary>
-	/// Starts the match from the open betting popup and hits the first balls of this seeded run for four or six.
+	/// Starts the match from the open betting popup and hits the first balls of this seeded run for four or six
+	/// (a swipe at a no-ball or a wide among them reaches no bat).
 	/// </summary>
 	static string Hits(int balls)
 	{
-		string[] waits = { "2.3", "5.48", "5.48", "5.46", "5.48", "5.48" };
+		string[] waits = { "2.3", "5.48", "5.48", "5.46", "5.48", "5.48", "5.48", "5.46", "5.48", "5.48" };
 		return "tap GullyKaRajaScript.startTheGame\n" + string.Concat(waits.Take(balls).Select(w => "wait " + w + "\nswipe up\n")) + "wait 5\n";
 	}
 
@@ -57,7 +58,7 @@ public class GullyTests
 	public void AWonMatchPaysTwiceTheStakeAndOpensTheNextMatch()
 	{
 		string data = Player(30);
-		string log = Play.Run(data, NewGully1 + Bet + "show\n" + Hits(3) + "tap EndScreenUIScript.tourneyWinContinue\nwait 1\nshow");
+		string log = Play.Run(data, NewGully1 + Bet + "show\n" + Hits(6) + "tap EndScreenUIScript.tourneyWinContinue\nwait 1\nshow");
 		Assert.Contains("bettingPopup/targetText: TARGET: Score 13 in 30 balls", log);
 		Assert.Contains("Stakes/Bet3/Amount: 50", log);
 		Assert.Equal("50", Play.Pref(data, "coinBalance"));
@@ -85,10 +86,19 @@ public class GullyTests
 		string data = Player(30);
 		Play.SetPref(data, "gully1MatchNumber", 14);
 		Play.SetPref(data, "gully1OpponentMatchNumber", 14);
-		string log = Play.Run(data, NewGully1 + Bet + Hits(6) + "tap EndScreenUIScript.tourneyWinContinue\nwait 1\ntap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\ntap TournamentNewContinueHandler.yesGullyModeTapped");
+		string log = Play.Run(data, NewGully1 + Bet + Hits(10) + "tap EndScreenUIScript.tourneyWinContinue\nwait 1\ntap SelectModeUIHandler.loadMode3\ntap GullyKaRajaUIHandler.loadGully1\ntap TournamentNewContinueHandler.yesGullyModeTapped");
 		Assert.Contains("achievement ACHIEVEMENT_ID_GULLY_MASTER unlocked", log);
+		Assert.Contains("Scene loaded: MenuScene", log.Substring(log.IndexOf("> tap EndScreenUIScript.tourneyWinContinue")));
 		Assert.Contains("SHOW POPUPgully1newcontinue2", log);
 		Assert.Equal("0", Play.Pref(data, "hasWonGully1"));
+		// Won again with gullies 2 and 3 already won, the final's continue shows the all-gullies reward and starts all three over.
+		Play.SetPref(data, "hasWonGully2", 1);
+		Play.SetPref(data, "hasWonGully3", 1);
+		Play.SetPref(data, "gully1MatchNumber", 14);
+		Play.SetPref(data, "gully1OpponentMatchNumber", 14);
+		log = Play.Run(data, NewGully1 + Bet + Hits(6) + "tap EndScreenUIScript.tourneyWinContinue\nwait 1");
+		Assert.DoesNotContain("Scene loaded: MenuScene", log.Substring(log.IndexOf("> tap EndScreenUIScript.tourneyWinContinue")));
+		Assert.All(new[] { "hasWonGully1", "hasWonGully2", "hasWonGully3", "gully3MatchNumber" }, key => Assert.Equal("0", Play.Pref(data, key)));
 	}
 
 	[Fact]

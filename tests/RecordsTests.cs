@@ -23,14 +23,14 @@ public class RecordsTests
 		// A six from the career screen's button, a four off the first ball (46 + 4 = the easy 50 runs), then the
 		// scoreboard's continue at each over until the innings ends.
 		string toMatch = MatchTests.ToArcadeMatch.Replace("tap SelectModeUIHandler.loadMode1", "tap SelectModeUIHandler.showProfileScreen\ntap SelectModeUIHandler.increaseSixes\ntap SelectModeUIHandler.loadMode1");
-		string overs = string.Concat(Enumerable.Repeat("wait 5\ntap PauseScreenScript.ScoreBoardContinueOption true\n", 40));
+		string overs = string.Concat(Enumerable.Repeat("wait 5\ntap PauseScreenScript.ScoreBoardContinueOption true\n", 50));
 		string match = Play.Run(data, toMatch + "wait 2.3\nswipe up\nwait 1\nshow\n" + overs);
 		Assert.Contains("Today's challenges were refreshed 0 days ago", match);
 		Assert.Contains("GA event: Todays Challenges ArcadeMode-5W-Pathan Wadi / Score 50 runs today / 50", match);
 		// The banner, a second after the four.
 		Assert.Contains(": Score 50 runs today", match.Split("> show")[1]);
-		// The reward and 2 coins for each of the innings' 6 runs.
-		Assert.Equal("62", Play.Pref(data, "coinBalance"));
+		// The reward and 2 coins for each of the innings' 15 runs (the four and 11 extras).
+		Assert.Equal("80", Play.Pref(data, "coinBalance"));
 		string end = match.Substring(match.IndexOf("Scene loaded: EndScene"));
 		Assert.Contains("achievement ACHIEVEMENT_ID_GOOD_FOUR unlocked", end);
 		Assert.Contains("achievement ACHIEVEMENT_ID_SAFE_SIX unlocked", end);
@@ -71,7 +71,7 @@ public class RecordsTests
 				new[] { "local-player", "Gully Kings", "2" }, new[] { "local-player", "Gully Kings", "2" }, new[] { "p2", "Lions", "0" } })
 			{
 				(await http.PostAsync(server.Address + "/submit", new FormUrlEncodedContent(new Dictionary<string, string> { ["contestMode"] = "submit",
-					["game_id"] = "gully_cricket", ["googleId"] = post[0], ["googleName"] = post[1], ["score"] = post[2], ["osv"] = "android" }))).EnsureSuccessStatusCode();
+					["googleId"] = post[0], ["googleName"] = post[1], ["score"] = post[2], ["osv"] = "android" }))).EnsureSuccessStatusCode();
 			}
 			string[] shows = Play.Run(data, open, server.Address).Split("> show");
 			string rows = string.Join("\n", shows[1].Split('\n').Where(l => l.Contains("LBRow")).Select(l => l.Substring(l.LastIndexOf('/') + 1)));

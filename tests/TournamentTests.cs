@@ -18,11 +18,12 @@ public class TournamentTests
 	}
 
 	/// <summary>
-	/// Plays the next fixture, after the given start, without a shot and going on past each over's scoreboard, until it is lost.
+	/// Plays the next fixture, after the given start, without a shot and going on past each over's scoreboard, until it is lost,
+	/// and leaves the lose screen by the given button.
 	/// </summary>
-	static string Lose(string start = "")
+	static string Lose(string start = "", string button = "tournamentLoseContinueButton")
 	{
-		return "tap TournamentScript.playGame\n" + start + string.Concat(Enumerable.Repeat("wait 30\ntap PauseScreenScript.ScoreBoardContinueOption true\n", 8)) + "show\ntap EndScreenUIScript.tournamentLoseContinueButton\nwait 1\n";
+		return "tap TournamentScript.playGame\n" + start + string.Concat(Enumerable.Repeat("wait 30\ntap PauseScreenScript.ScoreBoardContinueOption true\n", 9)) + "show\ntap EndScreenUIScript." + button + "\nwait 1\n";
 	}
 
 	static string Continue(int index)
@@ -73,10 +74,14 @@ public class TournamentTests
 	{
 		string data = MatchTests.NewPlayer();
 		Play.SetPref(data, "coinBalance", 400);
-		string log = Play.Run(data, ToList + "tap TournamentModeUIHandler.tourneyLoad 3\ntap ModesUnlockScript.unlockTourney\ntap TournamentModeUIHandler.teamType1Selected\n" + Lose("wait 20.85\nswipe up\nwait 3\nshow\n") + "show\n" + Lose() + "tap KnockoutScript.homeButtonHandler\nwait 1\n");
-		// The third batsman's six, hit after the first wicket, counts in full.
-		Assert.Contains("scoreboardPlayerRuns2: 6", log);
-		Assert.Contains("WinUI/tournamentMatchLoseText: LOST BY 13 RUNS", log);
+		string log = Play.Run(data, ToList + "tap TournamentModeUIHandler.tourneyLoad 3\ntap ModesUnlockScript.unlockTourney\ntap TournamentModeUIHandler.teamType1Selected\n" + Lose("wait 48.5\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 26.15\nswipe up\nwait 28.5\nshow\ntap PauseScreenScript.ScoreBoardContinueOption true\n", "tourneyLoseLS") + Continue(3) + "show\n" + Lose() + "tap KnockoutScript.homeButtonHandler\nwait 1\n");
+		// The fourth batsman's six, hit after the second wicket, counts in full on the scoreboard at the over's end.
+		Assert.Contains("Pause/Scoreboard/scoreboardPlayerRuns3: 6", log);
+		Assert.Contains("WinUI/tournamentMatchLoseText: LOST BY 4 RUNS", log);
+		// Left by the lose screen's other button, the tourney still goes on to the next fixture; its continue popup closes.
+		Assert.Contains("TM-Start Match-1 No. Khiladi Cup-5 Overs-Match3", log);
+		Assert.Contains("Popups/tournamentNewContinueParent/tourneyNewContinue/", log);
+		Assert.DoesNotContain("tourneyNewContinue", Play.Shows(log.Substring(log.IndexOf("> tap TournamentNewContinueHandler.continueTapped")))[0]);
 		Assert.Contains("Dhaba Dragons <color=#ff0>vs</color> Flyover Falcons\n  Menu/Tournaments/Screens/Tourney/Fixtures/View/Rows/FixtureRow(Clone)/Winner: Dhaba Dragons", log);
 		Assert.Contains("TM-Knock Out-1 No. Khiladi Cup", log);
 		Assert.Equal("50", Play.Pref(data, "coinBalance"));
@@ -89,11 +94,11 @@ public class TournamentTests
 		string data = MatchTests.NewPlayer();
 		Play.SetPref(data, "coinBalance", 1500);
 		// The first group fixture is won in the first over and a bit of the second.
-		string win = Win(6).Replace("wait 3\nshow\n", "wait 5.35\nswipe up\nwait 6\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 8\n");
+		string win = Win(6).Replace("wait 3\nshow\n", "wait 5.35\nswipe up\nwait 6\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 2.3\nswipe up\nwait 6\n");
 		string log = Play.Run(data, ToList + "tap TournamentModeUIHandler.tourneyLoad 7\ntap ModesUnlockScript.unlockTourney\ntap TournamentModeUIHandler.teamType1Selected\n" + win + "tap EndScreenUIScript.tourneyWinContinue\n" + Continue(7) + Lose() + "show\ntap TournamentScript.playGame\nwait 1\n");
 		// Second in group A, the player meets B1 in the second semi final; the first one is played out.
-		Assert.Contains("Flyover Falcons <color=#ff0>vs</color> Footpath Foxes\n  Menu/Tournaments/Screens/Tourney/Fixtures/View/Rows/FixtureRow(Clone)/Winner: Footpath Foxes", log);
-		Assert.Contains("Tourney/nextMatchPlayerTeamText: Brick Wall Braves", log);
+		Assert.Contains("Flyover Falcons <color=#ff0>vs</color> Gate Guardians\n  Menu/Tournaments/Screens/Tourney/Fixtures/View/Rows/FixtureRow(Clone)/Winner: Flyover Falcons", log);
+		Assert.Contains("Tourney/nextMatchPlayerTeamText: Footpath Foxes", log);
 		Assert.Contains("TM-Start Match-Mr. India Cup-5 Overs-Match8", log);
 	}
 
