@@ -314,7 +314,14 @@ namespace UnityEngine
 			return co;
 		}
 
-		public Coroutine StartCoroutine(string methodName, object value = null) => StartCoroutine((IEnumerator)EngineLoop.Message(this, methodName, value));
+		public Coroutine StartCoroutine(string methodName, object value = null)
+		{
+			Coroutine co = StartCoroutine((IEnumerator)EngineLoop.Message(this, methodName, value));
+			co.method = methodName;
+			return co;
+		}
+
+		public void StopCoroutine(string methodName) => EngineLoop.routines.ForEach(co => co.done |= co.owner == this && co.method == methodName);
 
 		public void StopAllCoroutines() => EngineLoop.StopRoutines(this);
 
@@ -332,6 +339,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
+		internal string method;
 		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal Func<bool> wait;
 		internal bool done;

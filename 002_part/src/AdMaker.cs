@@ -51,10 +51,10 @@ public class AdMaker : MonoBehaviour {
 			LoadPluginForAdIds();
 		} else {
 			DestroyImmediate (this.gameObject);
+			return;
 		}
 		bCallCreateBanner = false;
-		// These subscriptions run even on a duplicate that is being destroyed, so each extra
-		// instance adds another set of handlers.
+		// Only the surviving instance subscribes, so the handlers are added once.
 		MoPubManager.onAdClickedEvent += MoPubManager_onAdClickedEvent;
 		MoPubManager.onAdCollapsedEvent += (obj) => {
 			ZaprUiUtils zaprUiUtils = new ZaprUiUtils ();

@@ -77,9 +77,9 @@ public class CoinScreenUIScript : MonoBehaviour {
 	}
 
 	void CheckTime() {
-		// Only the hour parts are compared: claimed at 22:00, at 01:00 the next day temp is -21,
-		// so the Day check below has to unlock it.
-		int temp = System.DateTime.Now.Hour - PlayerPrefs.GetInt ("CurrentHour");
+		// Whole hours passed since the claim's hour and minute, across midnight too; a day or more
+		// later the Day check below unlocks it.
+		int temp = ((System.DateTime.Now.Hour * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt ("CurrentHour") * 60 - PlayerPrefs.GetInt ("CurrentMinute") + 1440) % 1440) / 60;
 		Debug.Log ("Current Hour: " + PlayerPrefs.GetInt ("CurrentHour") + " TemP: " + temp + " NowHour: " + System.DateTime.Now.Hour);
 		if (temp >= 4) {
 			coinGetBtn [0].gameObject.SetActive (true);

@@ -119,6 +119,7 @@ public class DailyChallangeManager : MonoBehaviour
                         DailyChallengesUIHandler.SaveToPrefs();
                         // The hide timer is started before the banner is shown, so the banner
                         // closes 2 seconds after the latest completion is shown.
+                        StopCoroutine("HideChallengeBanner");
                         StartCoroutine("HideChallengeBanner");
                         ShowChallengeBanner(challenge);
                     }

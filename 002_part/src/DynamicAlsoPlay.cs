@@ -106,6 +106,14 @@ public class DynamicAlsoPlay : MonoBehaviour {
 			else 
 			{ 
 				Debug.Log("Error! Error!");
+				lblLoading.SetActive(false);
+				alsoPlayImg01.texture = defaultImage01.texture;
+				alsoPlayImg02.texture = defaultImage02.texture;
+				alsoPlayImg03.texture = defaultImage03.texture;
+				clickURL01 = defaultURL01;
+				clickURL02 = defaultURL02;
+				clickURL03 = defaultURL03;
+				alsoPlayObjects.SetActive(true);
 			}
 			Debug.Log("Campaign03: " + promo03);
 	}

@@ -52,7 +52,7 @@ public class EndScreenUIScript : MonoBehaviour
     {
         GPGManager.loadScoresFailedEvent -= GPGManager_loadScoresFailedEvent;
         GPGManager.loadScoresSucceededEvent -= GPGManager_loadScoresSucceededEvent;
-        ArcadeMatchUIScript.worldsBest = (int)obj.Max(s => s.value);
+        ArcadeMatchUIScript.worldsBest = (int)obj.Select(s => s.value).DefaultIfEmpty().Max();
     }
 
     void GPGManager_loadScoresFailedEvent(string arg1, string arg2)

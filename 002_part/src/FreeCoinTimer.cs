@@ -20,18 +20,17 @@ public class FreeCoinTimer : MonoBehaviour {
 	
 	void Update () {
 		if (PlayerPrefsX.GetBool ("FreeTimer") == true) {
-			// Claimed at minute 50, at minute 10 this gives 59 - (-40) = 99, which the check below
-			// sets to 0.
-			mins = 59 - ((System.DateTime.Now.Minute - PlayerPrefs.GetInt ("CurrentMinute")) %60);
+			// Claimed at minute 50, at minute 10 of the next hour 20 minutes have passed: 59 - 20 = 39.
+			mins = 59 - ((System.DateTime.Now.Minute - PlayerPrefs.GetInt ("CurrentMinute") + 60) %60);
 			if (mins >= 60)
 				mins = 0;
 			// At second 0 this gives 60, which is shown as 00.
 			secs = 60 - System.DateTime.Now.Second;
 			if (secs == 60)
 				secs = 0;
-			// Starts from 3 because the hour, minute and second fields add up to the fourth hour;
-			// a negative result shows 00.
-			hr = 3 - (System.DateTime.Now.Hour - PlayerPrefs.GetInt ("CurrentHour"));
+			// Starts from 3 because the hour, minute and second fields add up to the fourth hour; whole
+			// hours passed since the claim, across midnight too, come off it, and a negative result shows 00.
+			hr = 3 - ((System.DateTime.Now.Hour * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt ("CurrentHour") * 60 - PlayerPrefs.GetInt ("CurrentMinute") + 1440) % 1440) / 60;
 			if (hr <= 0)
 				hr = 0;
 			hour.text = string.Format("{0:00}", hr) + ":";

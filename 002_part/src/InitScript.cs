@@ -45,7 +45,7 @@ public class InitScript : MonoBehaviour
         GPGManager.loadScoresFailedEvent -= GPGManager_loadScoresFailedEvent;
         GPGManager.loadScoresSucceededEvent -= GPGManager_loadScoresSucceededEvent;
 
-        ArcadeMatchUIScript.worldsBest = (int)obj.Max(s => s.value);
+        ArcadeMatchUIScript.worldsBest = (int)obj.Select(s => s.value).DefaultIfEmpty().Max();
     }
 
     private void GPGManager_loadScoresFailedEvent(string arg1, string arg2)

@@ -306,7 +306,7 @@ public class MatchPlay : MonoBehaviour
 
 				nonStrikerBatsman = player;
 				nonStrikerBatsman.gameObject.SetActive (true);
-				playingBatsman.SetStriker (false);
+				nonStrikerBatsman.SetStriker (false);
 		}
 
 		public void PlayBatsmanShot (BatsmanShots shotName)

@@ -131,6 +131,8 @@ public class PauseScreenScript : MonoBehaviour
             // Resumes at 0.9 rather than 1, unlike homePressed.
             Time.timeScale = 0.9f;
             GameConstants.isPaused = false;
+            MatchConstants.showScoreBoard = false;
+            gameSoundMan.ToggleGameSound();
         }
         else
         {

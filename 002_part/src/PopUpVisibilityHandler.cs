@@ -106,8 +106,6 @@ public class PopUpVisibilityHandler : MonoBehaviour
 		else if (arg1 == "hide")
 		{
 			teamNamePopUp.SetActive(false);
-			// The hide branch does not turn off the gully new-or-continue popups or the tourney
-			// one.
 			tournamentNewContinueParent.SetActive(false);
 			tournament1NewContinue.SetActive(false);
 			tournament2NewContinue.SetActive(false);
@@ -115,6 +113,10 @@ public class PopUpVisibilityHandler : MonoBehaviour
 			tournament4NewContinue.SetActive(false);
 			tournament5NewContinue.SetActive(false);
 			tournament6NewContinue.SetActive(false);
+			gully1NewContinue.SetActive(false);
+			gully2NewContinue.SetActive(false);
+			gully3NewContinue.SetActive(false);
+			tourneyNewContinue.SetActive(false);
 		}
 		else if (arg1 == "betting")
 		{

@@ -97,8 +97,8 @@ public class SelectModeUIHandler : MonoBehaviour {
     }
     else {
       // Compares versions as floats, so "1.10" parses to 1.1 and ranks below "1.9";
-      // Application.version must parse as a float or this throws.
-      if(DynamicConstants.LatestVersion > System.Single.Parse(Application.version)) {
+      // Application.version must parse as a float, with a point in any culture, or this throws.
+      if(DynamicConstants.LatestVersion > System.Single.Parse(Application.version, System.Globalization.CultureInfo.InvariantCulture)) {
         GameConstants.UpdatePopupCont++;
         // The counter goes up on each Start with an older version, so the alert shows on the first
         // three, and from then on the location permission step follows at once.
@@ -114,7 +114,7 @@ public class SelectModeUIHandler : MonoBehaviour {
           PermissionScript.isShowingLocationPermission = true;
         }
       }
-      else if(DynamicConstants.LatestVersion == System.Single.Parse(Application.version)) {
+      else if(DynamicConstants.LatestVersion == System.Single.Parse(Application.version, System.Globalization.CultureInfo.InvariantCulture)) {
         // Once the installed version matches the latest, the counter resets so a later update
         // prompts again.
         GameConstants.UpdatePopupCont = 0;

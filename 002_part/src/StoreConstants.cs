@@ -17,10 +17,10 @@ public class StoreConstants
         }
         set
         {
-            // A value from 25 to 50 sets the flag named for 20 rematches, and 50 or more sets the
+            // A value from 20 to 50 sets the flag named for 20 rematches, and 50 or more sets the
             // 50 flag; a value of exactly 50 sets both. The flags are only ever set to true here,
             // never cleared.
-            if(value >= 25 && value <= 50)
+            if(value >= 20 && value <= 50)
             {
                 AchievementsScript.is20RematchesUsedCompleted = true;
             }

@@ -31,6 +31,7 @@ public class Tour3OpponentResultsScript : MonoBehaviour {
 			break;
 		case 3:
 			declareTournament3Round1Winner (0,5);
+			declareTournament3Round1Winner (1,6);
 			declareTournament3Round1Winner (4,2);	
 			break;
 
@@ -67,6 +68,7 @@ public class Tour3OpponentResultsScript : MonoBehaviour {
 			break;
 		case 10:
 			declareTournament3Round1Winner (0,5);
+			declareTournament3Round1Winner (1,6);
 			declareTournament3Round1Winner (4,2);	
 			break;
 

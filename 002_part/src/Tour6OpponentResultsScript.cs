@@ -8,9 +8,9 @@ public class Tour6OpponentResultsScript : MonoBehaviour {
 
 	public void round1Tournament1Results(){
 		Debug.Log ("Match Played" + GameConstants.matchesPlayed);
-		// The fixture for this round is chosen by tournament3MatchNumber. Cases 0-6 and 7-13
+		// The fixture for this round is chosen by tournament6MatchNumber. Cases 0-6 and 7-13
 		// repeat the same pairings.
-		switch(MatchConstants.tournament3MatchNumber){
+		switch(MatchConstants.tournament6MatchNumber){
 
 		case 0:
 			// Team indices 0-6 must be valid in the stored tournament 6 points list and team-name
@@ -31,6 +31,7 @@ public class Tour6OpponentResultsScript : MonoBehaviour {
 			break;
 		case 3:
 			declareTournament6Round1Winner (0,5);
+			declareTournament6Round1Winner (1,6);
 			declareTournament6Round1Winner (4,2);	
 			break;
 
@@ -67,6 +68,7 @@ public class Tour6OpponentResultsScript : MonoBehaviour {
 			break;
 		case 10:
 			declareTournament6Round1Winner (0,5);
+			declareTournament6Round1Winner (1,6);
 			declareTournament6Round1Winner (4,2);	
 			break;
 

@@ -177,8 +177,11 @@ public class Tournament6Results : MonoBehaviour
 		else
 		{
 			Debug.Log("INSIDE LOSE" + (tempOpponentNumber - 1));
-			// A loss gives the opponent 3 points.
+			// A loss gives the opponent 3 points, kept in the stored list as well.
 			opponentTeamsList[tempOpponentNumber - 1].TeamPoints = opponentTeamsList[tempOpponentNumber - 1].TeamPoints + 3;
+			int[] storedPoints = PlayerPrefsX.GetIntArray(PlayerPrefTerms.TOURNAMENT6_OPPONENT_POINTS);
+			storedPoints[tempOpponentNumber - 1] = opponentTeamsList[tempOpponentNumber - 1].TeamPoints;
+			PlayerPrefsX.SetIntArray(PlayerPrefTerms.TOURNAMENT6_OPPONENT_POINTS, storedPoints);
 			PlayerPrefs.SetInt(PlayerPrefTerms.TOURNAMENT6_PLAYER_POINTS, PlayerPrefs.GetInt(PlayerPrefTerms.TOURNAMENT6_PLAYER_POINTS));
 		}
 

@@ -209,8 +209,9 @@ public class Tournament6UIScript : MonoBehaviour {
             nextMatchPlayerTeamText.text = PlayerPrefs.GetString(PlayerPrefTerms.STANDARD_PLAYER_TEAM);
             nextMatchOpponentTeamText.text = PlayerPrefsX.GetStringArray(PlayerPrefTerms.TOURNAMENT6_TEAMS)[tempOpponentNumber];
 
-            // Matches 8 onward are labelled as the second round of group games.
-            if (MatchConstants.tournament6MatchNumber > 7)
+            // Matches 7 onward, the second meeting with each opponent, are labelled as the second
+            // round of group games.
+            if (MatchConstants.tournament6MatchNumber > 6)
             {
                 qualifierText.text = "Qualifier 2 - Group Stage";
             }

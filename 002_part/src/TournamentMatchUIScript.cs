@@ -103,14 +103,15 @@ public class TournamentMatchUIScript : MonoBehaviour {
 		runsWicketsText.text = e.runsScored.ToString()+"/"+(TournamentSettings.totalWicketsAvailable-MatchManagerScript.totalWicketsAvailable).ToString();
 		
 		reqdRate =(float)(TournamentSettings.opponentTarget-e.runsScored)/(float)MatchManagerScript.totalBallsAvailable*6;
-		// Once the target is passed the remaining runs go negative, so the rate is clamped to 0.
-		if(reqdRate < 0)
+		// Once the target is passed the remaining runs go negative, so the rate is clamped to 0; a
+		// target reached with no balls left gives 0/0, which is 0 too.
+		if(reqdRate < 0 || float.IsNaN(reqdRate))
 		{
 			reqdRate = 0;
 		}
 		// With no balls left the float division gives Infinity, so the rate falls back to the
 		// remaining runs times 6, as if one ball were left.
-		if(reqdRate.ToString()=="Infinity")
+		if(float.IsInfinity(reqdRate))
 		{
 			
 			reqdRate =(TournamentSettings.opponentTarget-e.runsScored)/1f*6;

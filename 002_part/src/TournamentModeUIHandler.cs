@@ -135,6 +135,7 @@ public class TournamentModeUIHandler : MonoBehaviour {
 	public void continueNewHandler(string arg1, string arg2)
 	{
 		Debug.Log("SELECTED TOURNAMENT STATUS"+ arg1+arg2);
+		currentTourney = GameConstants.tournaMents[GameConstants.CurrentTourneyIndex];
 		if(arg1 == "continue")
 		{
 			Debug.Log("SELECTED TOURNAMENT STATUS"+ arg1+arg2);
@@ -471,7 +472,7 @@ public class TournamentModeUIHandler : MonoBehaviour {
 		}
 		// SET_PLAYERS is sent before tourneyScreen is enabled, so listeners have the players
 		// before the screen's own OnEnable runs.
-		Messenger.Broadcast<string>(MessengerTerms.SET_PLAYERS, "New");
+		Messenger.Broadcast<string>(MessengerTerms.SET_PLAYERS, status == "New" ? "New" : "Continue");
 		tourneyScreen.SetActive(true);
 		if(status == "New")
 		{

@@ -118,9 +118,9 @@ public class TourneyUIScript : MonoBehaviour
 			GameObject.DestroyImmediate(pointsContainer.transform.GetChild(i).gameObject);
 		}
 		Debug.Log("POINTS ARE------------------");
-		// The first header is named after teams[0]'s group, which matches the first sorted row
-		// only if that team's group sorts first; an empty tournament team list throws here.
-		string currentType = currentTourney.teams[0].groupName;
+		// The first header is named after the group that sorts first, the first sorted row's; an
+		// empty tournament team list throws here.
+		string currentType = currentTourney.teams.OrderBy(t => t.groupName).First().groupName;
 		var go = GameObject.Instantiate(pointsGroupHeaderPrefab, pointsContainer.transform);
 		if (!string.IsNullOrEmpty(currentType))
 		{
