@@ -49,7 +49,7 @@ public static partial class SceneTable
 				betting.selectedBet();
 			});
 		}
-		s.Add<TournamentNewContinueHandler>("Popups/tournamentNewContinueParent/gully1NewContinue");
+		Label(s.Add<TournamentNewContinueHandler>("Popups/tournamentNewContinueParent/gully1NewContinue").gameObject, "Play this gully again?");
 		// The unlock popups' ModesUnlockScript shows a gully's Buy or Unlock button and unlocks it for PopUpVisibilityHandler.
 		if (s.Obj("Popups/tournamentUnlockParent").GetComponent<ModesUnlockScript>() == null)
 		{

@@ -59,6 +59,7 @@ public static partial class SceneTable
 		s.Add<ModesUnlockScript>("Popups/tourneyUnlockPopup");
 		s.Add<TourneyContinuePopup>("Popups/tournamentNewContinueParent/tourneyNewContinue");
 		s.Add<TournamentNewContinueHandler>("Popups/tournamentNewContinueParent/tourneyNewContinue");
+		s.Add<TournamentNewContinueHandler>("Popups/tournamentNewContinueParent/tournament1NewContinue");
 	}
 
 	/// <summary>

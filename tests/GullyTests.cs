@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -39,6 +40,20 @@ public class GullyTests
 		Assert.Equal(new[] { "unlocked", "locked" }, Play.PrefArray(data, "Gully 1 Match Status").Take(2));
 		string log = Play.Run(data, ToGullies + "tap GullyKaRajaUIHandler.loadGully1\nshow");
 		Assert.Contains("Gully1/Match15/Opponent: " + opponents[14], log);
+	}
+
+	[Fact]
+	public void AClosedGullyPopupStaysClosedWhenATourneysOpens()
+	{
+		string data = Player(0);
+		Play.Run(data, "wait 1");
+		string tourney = Path.Combine(data, "GC_Tourneys_00.xml");
+		File.WriteAllText(tourney, File.ReadAllText(tourney).Replace("<status>Unlocked</status>", "<status>OnGoing</status>"));
+		Play.SetPref(data, "hasWonGully1", 1);
+		string log = Play.Run(data, ToGullies + "tap GullyKaRajaUIHandler.loadGully1\nshow\ntap TournamentNewContinueHandler.noGullyModeTapped\ntap SelectModeUIHandler.loadMode2\ntap TournamentModeUIHandler.tourneyLoad 0\nshow");
+		Assert.Contains("tournamentNewContinueParent/gully1NewContinue: Play this gully again?", Play.Shows(log)[0]);
+		Assert.Contains("tournamentNewContinueParent/tourneyNewContinue", Play.Shows(log)[1]);
+		Assert.DoesNotContain("gully1NewContinue", Play.Shows(log)[1]);
 	}
 
 	[Fact]

@@ -58,10 +58,12 @@ public class MatchTests
 	public void AStraightDriveIntoAMovingTargetPaysCoinsNotRuns()
 	{
 		string data = NewPlayer();
-		string log = Play.Run(data, ToArcadeMatch + "wait 58\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 13.2\nswipe up\nwait 5\nshow");
+		string log = Play.Run(data, ToArcadeMatch + "wait 58\ntap PauseScreenScript.ScoreBoardContinueOption true\nwait 13.2\nswipe up\nwait 5\nshow\nkey Escape\nshow");
 		Assert.Contains("Shot ball flies: StraightDrive_Scooter", log);
 		Assert.Contains("NPC Hit count: 1", log);
 		Assert.Contains("runsScoredText: 4/1", log);
 		Assert.Equal("10", Play.Pref(data, "coinBalance"));
+		// Once the over's scoreboard is continued, a pause in the next over opens the pause menu, not the scoreboard.
+		Assert.DoesNotContain("Pause/Scoreboard", Play.Shows(log)[1]);
 	}
 }

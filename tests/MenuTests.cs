@@ -86,6 +86,10 @@ public class MenuTests
 			Assert.Contains("OpenURL: " + server.Address + "/promo/one", online);
 			Assert.Contains("OpenURL: " + server.Address + "/promo/four", online);
 		}
+		// A request that fails while online shows the default promos, as offline.
+		string failed = Play.Shows(Play.Run(MatchTests.NewPlayer(), Play.ToMenu + clicks, "http://127.0.0.1:9"))[0];
+		Assert.Contains("Games/Title: Also Play", failed);
+		Assert.DoesNotContain("AlsoPlay/Loading", failed);
 		string offline = Play.Run(MatchTests.NewPlayer(), Play.ToMenu + clicks);
 		Assert.Contains("Games/Title: Also Play", Play.Shows(offline)[0]);
 		Assert.Contains("Toast: No Internet Connection", offline);
@@ -102,6 +106,22 @@ public class MenuTests
 		Assert.Contains("Permissions requested: android.permission.ACCESS_COARSE_LOCATION, android.permission.RECORD_AUDIO", log);
 		Assert.DoesNotContain("Allow location and microphone", Play.Shows(log)[1]);
 		Assert.DoesNotContain("Allow location and microphone", Play.Run(data, Play.ToMenu + "tap PermissionScript.ShowPermissionPopup\nshow"));
+	}
+
+	[Fact]
+	public void ANewerVersionIsOfferedWhateverTheDecimalSeparator()
+	{
+		string data = MatchTests.NewPlayer();
+		Play.SetPref(data, "GC_LatestVersion", 1.9f, "floats");
+		System.Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+		try
+		{
+			Assert.Contains("Alert: Update available!", Play.Run(data, Play.ToMenu));
+		}
+		finally
+		{
+			System.Environment.SetEnvironmentVariable("LC_ALL", null);
+		}
 	}
 
 	[Fact]

@@ -80,11 +80,11 @@ public static class Play
 	/// <summary>
 	/// Sets a number in the prefs file before the game starts, as a player's earlier progress would.
 	/// </summary>
-	public static void SetPref(string data, string key, int value)
+	public static void SetPref(string data, string key, JsonNode value, string kind = "ints")
 	{
 		string path = Path.Combine(data, "prefs.json");
 		JsonNode prefs = File.Exists(path) ? JsonNode.Parse(File.ReadAllText(path)) : JsonNode.Parse("{\"ints\":{},\"floats\":{},\"strings\":{}}");
-		prefs["ints"][key] = value;
+		prefs[kind][key] = value;
 		File.WriteAllText(path, prefs.ToJsonString());
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -86,6 +87,11 @@ public class StoreTests
 			Assert.Matches("StoreObject/CoinScreen/TimeKeeper/hour: 0[0-3]:", shown);
 			Assert.DoesNotContain("GetButton1", shown);
 		}
+		// Claimed a minute before the last hour ended, close to four hours are left, past midnight too.
+		Play.SetPref(data, "CurrentHour", (DateTime.Now.Hour + 23) % 24);
+		Play.SetPref(data, "CurrentMinute", 59);
+		string left = Play.Shows(Play.Run(data, toCoins + "show"))[0];
+		Assert.InRange(int.Parse(Regex.Match(left, "TimeKeeper/hour: (\\d+)").Groups[1].Value) * 60 + int.Parse(Regex.Match(left, "TimeKeeper/minute: (\\d+)").Groups[1].Value), 170, 239);
 		Play.SetPref(data, "CurrentHour", DateTime.Now.Hour - 5);
 		string again = Play.Shows(Play.Run(data, toCoins + "show"))[0];
 		Assert.Contains("StoreObject/CoinScreen/GetButton1: GET", again);

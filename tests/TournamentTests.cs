@@ -113,5 +113,10 @@ public class TournamentTests
 		Play.Run(data, ToList + "tap TournamentModeUIHandler.tourneyLoad 0\ntap TournamentNewContinueHandler.newGameTapped\ntap TournamentModeUIHandler.teamType1Selected\ntype TeamMatesCustomNamesScript.friendNamesInput[2] Dev\ntap TeamMatesCustomNamesScript.EditChange 3\ntap TeamMatesCustomNamesScript.SkipAction\ntap ManageTeamScript.EditPlayerName 4\ntype PlayerSelectionScript.playerNameInputFields[4] Meera\ntap ManageTeamScript.FinishEditPlayerName 4\n");
 		Assert.Equal(new[] { "Arjun", "Kabir", "Rohan", "Dev", "Sameer" }, Play.PrefArray(data, "Player Names Boys"));
 		Assert.Equal("MEERA", Play.PrefArray(data, "Player Names Girls")[0]);
+		// A cup continued brings back the team saved for it, not the one last chosen elsewhere.
+		Play.SetPref(data, "tournament1CurrentStatus", 1);
+		Play.SetPref(data, "Tour1Names", "[\"\",\"Kabir\",\"Rohan\",\"Riya\",\"Sameer\"]", "strings");
+		Play.Run(data, ToList + "tap TournamentModeUIHandler.tournament1Load\ntap TournamentNewContinueHandler.continueTapped\n");
+		Assert.Equal("Riya", Play.PrefArray(data, "Selected Team Player")[3]);
 	}
 }
