@@ -78,7 +78,7 @@ public static class Play
 	}
 
 	/// <summary>
-	/// Sets a number in the prefs file before the game starts, as a player's earlier progress would.
+	/// Sets a value in the prefs file, an int unless another kind is named, before the game starts, as a player's earlier progress would.
 	/// </summary>
 	public static void SetPref(string data, string key, JsonNode value, string kind = "ints")
 	{

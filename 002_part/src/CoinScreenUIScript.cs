@@ -77,8 +77,8 @@ public class CoinScreenUIScript : MonoBehaviour {
 	}
 
 	void CheckTime() {
-		// Whole hours passed since the claim's hour and minute, across midnight too; a day or more
-		// later the Day check below unlocks it.
+		// Whole hours passed since the claim's hour and minute, across midnight too; on a later date
+		// the Day check below unlocks it.
 		int temp = ((System.DateTime.Now.Hour * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt ("CurrentHour") * 60 - PlayerPrefs.GetInt ("CurrentMinute") + 1440) % 1440) / 60;
 		Debug.Log ("Current Hour: " + PlayerPrefs.GetInt ("CurrentHour") + " TemP: " + temp + " NowHour: " + System.DateTime.Now.Hour);
 		if (temp >= 4) {
