@@ -3,7 +3,7 @@ using UnityEngine;
 public class OSHookBridge{
 
 	static AndroidJavaObject playerActivityContext = null;
-	private static AndroidJavaObject testobj = null;
+	private static AndroidJavaObject bridgeInstance = null;
 
 	public OSHookBridge()
 	{
@@ -12,25 +12,25 @@ public class OSHookBridge{
 	public static string getEmails()
 	{
 		// Dropping the cached object makes every call fetch a fresh bridge instance.
-		if (testobj != null)
+		if (bridgeInstance != null)
 		{
-			testobj = null;
+			bridgeInstance = null;
 		}
 
-		if (testobj == null)
+		if (bridgeInstance == null)
 		{
-			using(AndroidJavaClass jc1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+			using(AndroidJavaClass unityPlayerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			{
 				// The current activity is passed to the native getEmails as its context.
-				playerActivityContext = jc1.GetStatic<AndroidJavaObject>("currentActivity");
+				playerActivityContext = unityPlayerClass.GetStatic<AndroidJavaObject>("currentActivity");
 			}
 			
-			using(AndroidJavaClass jc = new AndroidJavaClass("com.ralnovan.utils.unity.getEmail.Bridge"))
+			using(AndroidJavaClass bridgeClass = new AndroidJavaClass("com.ralnovan.utils.unity.getEmail.Bridge"))
 			{
-				if (jc != null)
+				if (bridgeClass != null)
 				{
-					testobj = jc.CallStatic<AndroidJavaObject>("instance");
-					return testobj.Call<string>("getEmails", playerActivityContext);
+					bridgeInstance = bridgeClass.CallStatic<AndroidJavaObject>("instance");
+					return bridgeInstance.Call<string>("getEmails", playerActivityContext);
 				}
 			}
 		}
