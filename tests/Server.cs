@@ -21,7 +21,7 @@ public sealed class Server : IDisposable
 	}
 
 	/// <summary>
-	/// Starts the server on a copy of 002_part/Resources that the test may change first.
+	/// Starts the server on a copy of Resources that the test may change first.
 	/// </summary>
 	public static Server Start(Action<string> changeFeeds = null)
 	{

@@ -6,7 +6,7 @@ using System.Text.Json.Nodes;
 using System.Web;
 
 int port = args.Length > 0 ? int.Parse(args[0]) : 8080;
-string resources = Path.GetFullPath(args.Length > 1 ? args[1] : "002_part/Resources");
+string resources = Path.GetFullPath(args.Length > 1 ? args[1] : "Resources");
 var scores = new Dictionary<string, (string name, int played, int won, int points)>();
 byte[] png = {
 	0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0x00, 0x00, 0x00, 0x0D, 0x49, 0x48, 0x44, 0x52, 0x00, 0x00, 0x00, 0x01,
