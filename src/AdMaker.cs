@@ -78,7 +78,7 @@ public class AdMaker : MonoBehaviour {
 	}
 
 	private void MoPubManager_onAdClickedEvent(string obj) {
-		PauseScreenScript[] pauseScreenScripts = UnityEngine.Object.FindObjectsOfType<PauseScreenScript> () as PauseScreenScript[];
+		PauseScreenScript[] pauseScreenScripts = UnityEngine.Object.FindObjectsOfType<PauseScreenScript> ();
 		if (pauseScreenScripts != null) {
 			foreach (PauseScreenScript script in pauseScreenScripts) {
 				script.PauseGame ();

@@ -50,11 +50,10 @@ public class GameConstants
 		if (!PlayerPrefs.HasKey ("TOURNEYS_V_1_8")) { // if tourney progress pref file is not found (when game installed for first time)
 			tournaMents = new List<TournamentInfo> ();
 			for (int i = 0; i < 15; i++) {
-				TournamentInfo x = GetOriginalTournamentFromResourcesFile (i);
-				tournaMents.Add (x);
+				tournaMents.Add (GetOriginalTournamentFromResourcesFile (i));
 			}
 			PersistTourneyProgress ();
-			PlayerPrefs.SetInt ("TOURNEYS_V_1_8", (int)1);
+			PlayerPrefs.SetInt ("TOURNEYS_V_1_8", 1);
 			PlayerPrefs.Save ();
 		} else {
 			LoadTourneyProgress ();

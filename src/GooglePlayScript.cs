@@ -60,8 +60,7 @@ public class GooglePlayScript : MonoBehaviour
 		if (!GameConstants.firstTimeSignIn)
 		{
 			GAHelper.LogEvent("New User", "First sign in");
-			GPGPlayerInfo PlayerInfo = PlayGameServices.getLocalPlayerInfo();
-			GameConstants.myName = PlayerInfo.name;
+			GameConstants.myName = PlayGameServices.getLocalPlayerInfo().name;
 			GameConstants.MyPlayerID = param;
 			GAHelper.LogEvent("Sign In Bonus");
 			Debug.Log("Signed in First time." + GameConstants.myName);

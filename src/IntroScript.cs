@@ -119,8 +119,7 @@ public class IntroScript : MonoBehaviour
         GAHelper.LogEvent("Internet " + (Application.internetReachability == NetworkReachability.NotReachable ? "Off" : "On"));
         btn.enabled = false;
         AdMaker.CreateBanner();
-        AsyncOperation async = SceneManager.LoadSceneAsync("MenuScene");
-        yield return async;
+        yield return SceneManager.LoadSceneAsync("MenuScene");
     }
 
     public void ExitYes()

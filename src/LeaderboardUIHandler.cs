@@ -56,20 +56,20 @@ public class LeaderboardUIHandler : MonoBehaviour
 		int childCount = rowsContainer.transform.childCount;
 		// Old rows are destroyed from the last child down; Destroy is deferred to the end of the
 		// frame, so these rows still count as children while new ones are added.
-		for (int num = childCount - 1; num >= 0; num--)
+		for (int i = childCount - 1; i >= 0; i--)
 		{
-			Object.Destroy(rowsContainer.transform.GetChild(num).gameObject);
+			Object.Destroy(rowsContainer.transform.GetChild(i).gameObject);
 		}
 		if (LeaderboardHandler.leaderBoard != null)
 		{
 			// Each entry is an array: [0] rank, [1] id, [2] team name, [3] played, [4] won, [5]
 			// points. Rows are sorted by numeric rank; a non-numeric rank throws.
-			IOrderedEnumerable<JSONNode> orderedEnumerable = from c in LeaderboardHandler.leaderBoard.Childs
+			IOrderedEnumerable<JSONNode> rankedEntries = from c in LeaderboardHandler.leaderBoard.Childs
 			orderby int.Parse(c[0].Value)
 			select c;
-			foreach (JSONNode item in orderedEnumerable)
+			foreach (JSONNode item in rankedEntries)
 			{
-				GameObject gameObject = Object.Instantiate(lbrowPrefab, rowsContainer.transform);
+				GameObject row = Object.Instantiate(lbrowPrefab, rowsContainer.transform);
 				TeamDetails teamDetails = new TeamDetails();
 				teamDetails.id = item[1].Value;
 				teamDetails.TeamName = item[2].Value;
@@ -77,18 +77,17 @@ public class LeaderboardUIHandler : MonoBehaviour
 				teamDetails.TeamMatches = int.Parse(item[3].Value);
 				teamDetails.teamMatchesWon = int.Parse(item[4].Value);
 				teamDetails.TeamPoints = int.Parse(item[5].Value);
-				TeamDetails t = teamDetails;
-				if (t.id == GameConstants.MyPlayerID)
+				if (teamDetails.id == GameConstants.MyPlayerID)
 				{
 					// If the player is not in the list, lbPos keeps its value from the previous
 					// showing, or 0 the first time.
-					lbPos = GetYPos(t.rank);
+					lbPos = GetYPos(teamDetails.rank);
 				}
 				// SendMessage reaches the private SetData on the row prefab.
-				gameObject.SendMessage("SetData", t);
+				row.SendMessage("SetData", teamDetails);
 			}
-			RectTransform component = rowsContainer.GetComponent<RectTransform>();
-			component.anchoredPosition = new Vector2(component.anchoredPosition.x, lbPos);
+			RectTransform containerRect = rowsContainer.GetComponent<RectTransform>();
+			containerRect.anchoredPosition = new Vector2(containerRect.anchoredPosition.x, lbPos);
 		}
 	}
 

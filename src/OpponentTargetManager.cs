@@ -42,9 +42,7 @@ using UnityEngine;
 			int maxScore = PlayerPrefsX.GetIntArray (t_name + " Max Targets") [match];
 
 			// Assigns a random score between min and max score
-			int score = Random.Range (minScore, maxScore);
-
-			OPPONENT_TARGET = score;
+			OPPONENT_TARGET = Random.Range (minScore, maxScore);
 		}
 
 		public static void umpireHiredHandler ()

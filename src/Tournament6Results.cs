@@ -80,7 +80,7 @@ public class Tournament6Results : MonoBehaviour
 
         // After the fourteenth qualifier match, a qualified player moves to the semis with the
         // match counter and player points reset to zero.
-        if (MatchConstants.tournament6MatchNumber == 14 && (int)Tournament6Script.currentStage == (int)Tournament6Script.Tournament6CurrentStage.Qualifier &&   MatchConstants.hasQualifiedForTournament6Semis) //Go to the next stage, after qualifechecking if the Qualifier succeeds.
+        if (MatchConstants.tournament6MatchNumber == 14 && Tournament6Script.currentStage == Tournament6Script.Tournament6CurrentStage.Qualifier &&   MatchConstants.hasQualifiedForTournament6Semis) //Go to the next stage, after qualifechecking if the Qualifier succeeds.
         {
            
             Debug.Log("INSIDE SEMIS TOURNAMENT 3");
@@ -108,7 +108,7 @@ public class Tournament6Results : MonoBehaviour
 
 		// A match number of 2 means the semi-final result is in; only a win moves the stage to the
 		// finals.
-		if (MatchConstants.tournament6MatchNumber == 2 && (int)Tournament6Script.currentStage == (int)Tournament6Script.Tournament6CurrentStage.Semis)
+		if (MatchConstants.tournament6MatchNumber == 2 && Tournament6Script.currentStage == Tournament6Script.Tournament6CurrentStage.Semis)
         {
 
             if (isWin)

@@ -69,9 +69,7 @@ public class TournamentScript : MonoBehaviour
             async = Application.LoadLevelAsync("Tutorial");
         }
         else {
-            TournamentInfo ct = GameConstants.tournaMents[GameConstants.CurrentTourneyIndex];
-
-            GATourneyStart(ct);
+            GATourneyStart(GameConstants.tournaMents[GameConstants.CurrentTourneyIndex]);
             async = Application.LoadLevelAsync("MatchPlayScene");    
         }
         
