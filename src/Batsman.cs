@@ -68,6 +68,6 @@ public class Batsman : MonoBehaviour {
 
 		yield return new WaitForSeconds (0f);
 
-		batsmanAnimator.SetInteger ("Action", 0);
+		batsmanAnimator.SetInteger ("Action", (int)BatsmanShots.Stance);
 	}
 }

@@ -176,7 +176,7 @@ public class WinUIScript : MonoBehaviour
 
         // Fires only when the counter equals exactly 5. It keeps climbing afterwards, so the popup
         // appears at most once per counter.
-        if (currentCounter == 5)
+        if (currentCounter == GameConstants.SHOWRATEUSAFTER)
         {
             ShowRateUsPopup();
         }
