@@ -844,7 +844,7 @@ public class MatchPlay : MonoBehaviour
 
 				// Any bowler action other than 0 means a delivery was under way when the game
 				// paused; that ball is taken back after the countdown.
-				if (!(oppTeam.currentBowler.bowlerAnimator.GetInteger ("Action") == 0))
+				if (oppTeam.currentBowler.bowlerAnimator.GetInteger ("Action") != 0)
 						isBowling = true;
 
 				Debug.Log ("Is Bowling: " + isBowling);

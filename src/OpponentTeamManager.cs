@@ -84,15 +84,15 @@ public class OpponentTeamManager : MonoBehaviour
             if (i == (int)oppBowler)
             {
                 bowlers[i].SetBall(GameConstants.currentUsedBall);
-                bowlers[i].gameObject.SetActive(value: true);
+                bowlers[i].gameObject.SetActive(true);
                 currentBowler = bowlers[i];
                 Debug.Log("CurrentBowler: " + currentBowler);
-                fielders[i].gameObject.SetActive(value: false);
+                fielders[i].gameObject.SetActive(false);
             }
             else
             {
-                bowlers[i].gameObject.SetActive(value: false);
-                fielders[i].gameObject.SetActive(value: true);
+                bowlers[i].gameObject.SetActive(false);
+                fielders[i].gameObject.SetActive(true);
                 Debug.Log("i: " + i + " " + fielders[i].fielderPos);
             }
         }
@@ -129,14 +129,14 @@ public class OpponentTeamManager : MonoBehaviour
             // Repeats every 5 seconds until StopBall cancels it; the first delivery comes after
             // 0.1 s.
             InvokeRepeating("ThrowTheBall", 0.1f, 5f);
-            currentBowler.ballSprite.gameObject.SetActive(value: false);
+            currentBowler.ballSprite.gameObject.SetActive(false);
         }
     }
 
     public void StopBall()
     {
         CancelInvoke("ThrowTheBall");
-        currentBowler.ballSprite.gameObject.SetActive(value: false);
+        currentBowler.ballSprite.gameObject.SetActive(false);
     }
 
     /// <summary>
@@ -286,7 +286,7 @@ public class OpponentTeamManager : MonoBehaviour
     {
         for (int i = 0; i < bowlers.Length; i++)
         {
-            if (!(bowlers[i] == currentBowler) && fielders[i].gameObject.activeSelf)
+            if (bowlers[i] != currentBowler && fielders[i].gameObject.activeSelf)
             {
                 fielders[i].FielderAction(actionName);
             }

@@ -14,7 +14,7 @@ public class OutOfWicketCollider : MonoBehaviour
     {
         // Reacts only to an object named "Ball", once per delivery (isHit), and never on a wide or
         // after the batsman is bowled.
-        if (!(col.name != "Ball") && !isHit && !MatchPlay.isWide && !MatchPlay.isBowled)
+        if (col.name == "Ball" && !isHit && !MatchPlay.isWide && !MatchPlay.isBowled)
         {
             // Gives 1 to 10, so the fielders' encouragement plays on about half of these balls.
             int num = Random.Range(1, 11);

@@ -21,14 +21,14 @@ public class ReviveScript : MonoBehaviour
         GAHelper.LogEvent("Revive - Skip", "User taps on Revive Skip button");
         Time.timeScale = 0.9f;
         matchPlayManager.StartBatsmanOutSequenceFromReviveScreen();
-        base.gameObject.SetActive(value: false);
+        gameObject.SetActive(false);
     }
 
     public void WatchVideo()
     {
         GameConstants.reviveVideoCount++;
         AdMaker.ShowRewardedVideo();
-        base.gameObject.SetActive(value: false);
+        gameObject.SetActive(false);
     }
 
     private string GetModeSTR()
@@ -48,7 +48,7 @@ public class ReviveScript : MonoBehaviour
         // Pauses play while the popup is open. Update still runs, so the countdown keeps going.
         Time.timeScale = 0f;
         hasRevived = false;
-        base.gameObject.SetActive(value: true);
+        gameObject.SetActive(true);
     }
 
     private void Update()
