@@ -31,14 +31,14 @@ public class TutorialManager :MonoBehaviour
 	public BatCollider batCol;
 
 	public Extras moving01,moving02;
-	public static GameConstants.GameModes tempScreen;
+	public static GameConstants.GameModes modeBeforeTutorial;
 
 	void Awake()
 	{
 		AdMaker.ToggleBanner(false);
 		// Saves the parent mode before overwriting it with Tutorial, so other code can restore the
 		// screen the player came from.
-		tempScreen = GameConstants.currentParentMode;
+		modeBeforeTutorial = GameConstants.currentParentMode;
 
 
 		GameConstants.currentParentMode = GameConstants.GameModes.Tutorial;

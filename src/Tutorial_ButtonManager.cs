@@ -107,7 +107,7 @@ public class Tutorial_ButtonManager : MonoBehaviour
 			GameConstants.isTutorialAtFirstGameplay = false;
 			GAHelper.LogEvent("Tutorial 1 - Finish", "User finishes the tutorial and taps on play now button");
 			Debug.Log("IN GAME TUT" + GameConstants.isTutorialAtFirstGameplay);
-			GameConstants.currentParentMode = TutorialManager.tempScreen;
+			GameConstants.currentParentMode = TutorialManager.modeBeforeTutorial;
 
 			// Started by name, so renaming StartMenuGame breaks this call silently.
 			StartCoroutine("StartMenuGame");
@@ -117,7 +117,7 @@ public class Tutorial_ButtonManager : MonoBehaviour
 			AdMaker.ToggleBanner(true);
 			GameConstants.isTutorialAtFirstGameplay = false;
 			GameObject.Find("LoadingScreen").SetActive(false);
-			GameConstants.currentParentMode = TutorialManager.tempScreen;
+			GameConstants.currentParentMode = TutorialManager.modeBeforeTutorial;
 			Destroy(GameObject.Find("NewBall"));
 			Destroy(GameObject.Find("TutorialObject"));
 		}
