@@ -309,8 +309,8 @@ public class AdMaker : MonoBehaviour {
 		WWW req = new WWW ("http://s01.games-api.example/games/init?game_id=gully_cricket_android_1_8");
 		yield return req;
 		if(req.error == null) {
-			Hashtable userInfo = (Hashtable)MiniJSONModified.jsonDecode( req.text );
-			Hashtable details = userInfo["result"] as Hashtable;
+			Hashtable response = (Hashtable)MiniJSONModified.jsonDecode( req.text );
+			Hashtable details = response["result"] as Hashtable;
 			if(details!=null){
 				int tempIntersFrequency = GameConstants.intersFrequency;
 				if(details["interstitial_freq"]!=null)

@@ -125,10 +125,10 @@ public class BackBtnHandler : MonoBehaviour
 	/// <summary>
 	/// Keeps only one level of history; a second call before a reset loses the first saved name.
 	/// </summary>
-	internal static void SetActiveName(string v)
+	internal static void SetActiveName(string buttonName)
 	{
 		oldActiveButton = activeBackButtonName;
-		activeBackButtonName = v;
+		activeBackButtonName = buttonName;
 	}
 
 	void Update ()

@@ -49,12 +49,12 @@ public class BallScreenUIScript : MonoBehaviour, IStoreScreenUI {
 
 		// Turning every parent off and on again reruns each child's OnEnable, which redraws its
 		// state.
-		foreach(var obj in ballParents) {
-			obj.SetActive(false);
+		foreach(var ballParent in ballParents) {
+			ballParent.SetActive(false);
 		}
 
-		foreach(var obj in ballParents) {
-			obj.SetActive(true);
+		foreach(var ballParent in ballParents) {
+			ballParent.SetActive(true);
 		}
 	}
 

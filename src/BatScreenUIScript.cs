@@ -53,12 +53,12 @@ public class BatScreenUIScript : MonoBehaviour, IStoreScreenUI {
 		Debug.Log("REFRESH BUTTONS");
 
 		// Toggling off then on reruns each child's OnEnable so the buttons redraw.
-		foreach(var obj in batParents) {
-			obj.SetActive(false);
+		foreach(var parent in batParents) {
+			parent.SetActive(false);
 		}
 
-		foreach(var obj in batParents) {
-			obj.SetActive(true);
+		foreach(var parent in batParents) {
+			parent.SetActive(true);
 		}
 
 	}

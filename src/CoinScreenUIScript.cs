@@ -37,7 +37,7 @@ public class CoinScreenUIScript : MonoBehaviour {
 	public void buyFreeCoins() {
 		StoreConstants.coinBalance += DynamicStoreConstants.coins1Value;
 		GameConstants.EarnedCoins += DynamicStoreConstants.coins1Value;
-		// 14400 seconds is 4 hours, the same gap CheckTime tests with temp >= 4.
+		// 14400 seconds is 4 hours, the same gap CheckTime tests with hoursSinceClaim >= 4.
 		EtceteraAndroid.scheduleNotification( 14400, "Gully Cricket", "Your FREE COINS are ready!", "Your FREE COINS are ready!", "No extra data", "small_icon", "large_icon", -1);
 		coinGetBtn [0].gameObject.SetActive (false);
 		TimeKeeper.gameObject.SetActive (true);
@@ -79,9 +79,9 @@ public class CoinScreenUIScript : MonoBehaviour {
 	void CheckTime() {
 		// Whole hours passed since the claim's hour and minute, across midnight too; on a later date
 		// the Day check below unlocks it.
-		int temp = ((System.DateTime.Now.Hour * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt ("CurrentHour") * 60 - PlayerPrefs.GetInt ("CurrentMinute") + 1440) % 1440) / 60;
-		Debug.Log ("Current Hour: " + PlayerPrefs.GetInt ("CurrentHour") + " TemP: " + temp + " NowHour: " + System.DateTime.Now.Hour);
-		if (temp >= 4) {
+		int hoursSinceClaim = ((System.DateTime.Now.Hour * 60 + System.DateTime.Now.Minute - PlayerPrefs.GetInt ("CurrentHour") * 60 - PlayerPrefs.GetInt ("CurrentMinute") + 1440) % 1440) / 60;
+		Debug.Log ("Current Hour: " + PlayerPrefs.GetInt ("CurrentHour") + " TemP: " + hoursSinceClaim + " NowHour: " + System.DateTime.Now.Hour);
+		if (hoursSinceClaim >= 4) {
 			coinGetBtn [0].gameObject.SetActive (true);
 			TimeKeeper.gameObject.SetActive (false);
 			PlayerPrefsX.SetBool ("FreeTimer", false);

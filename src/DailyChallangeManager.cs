@@ -57,16 +57,16 @@ public class DailyChallangeManager : MonoBehaviour
 
     private void DailyChallengesRunsScored(int runs)
     {
-        List<DailyChallengesUIHandler.DailyChallenge> wicketChallenges = DailyChallengesUIHandler.todaysChallenges.Where(c => c.type == "runs-scored").ToList();
+        List<DailyChallengesUIHandler.DailyChallenge> runsChallenges = DailyChallengesUIHandler.todaysChallenges.Where(c => c.type == "runs-scored").ToList();
 
-        CompareChallengeCount(runs, wicketChallenges);
+        CompareChallengeCount(runs, runsChallenges);
     }
 
     private void DailyChallengesRunsScoredIndividual(int runs)
     {
-        List<DailyChallengesUIHandler.DailyChallenge> wicketChallenges = DailyChallengesUIHandler.todaysChallenges.Where(c => c.type == "runs-scored-individual").ToList();
+        List<DailyChallengesUIHandler.DailyChallenge> runsChallenges = DailyChallengesUIHandler.todaysChallenges.Where(c => c.type == "runs-scored-individual").ToList();
 
-        CompareChallengeCount(runs, wicketChallenges);
+        CompareChallengeCount(runs, runsChallenges);
     }
 
     private void DailyChallengesConsecutive6(int consec6count)

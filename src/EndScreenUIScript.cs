@@ -48,11 +48,11 @@ public class EndScreenUIScript : MonoBehaviour
         GPGManager.loadCurrentPlayerLeaderboardScoreSucceededEvent -= GPGManager_loadCurrentPlayerLeaderboardScoreSucceededEvent;
     }
 
-    void GPGManager_loadScoresSucceededEvent(System.Collections.Generic.List<GPGScore> obj)
+    void GPGManager_loadScoresSucceededEvent(System.Collections.Generic.List<GPGScore> scores)
     {
         GPGManager.loadScoresFailedEvent -= GPGManager_loadScoresFailedEvent;
         GPGManager.loadScoresSucceededEvent -= GPGManager_loadScoresSucceededEvent;
-        ArcadeMatchUIScript.worldsBest = (int)obj.Select(s => s.value).DefaultIfEmpty().Max();
+        ArcadeMatchUIScript.worldsBest = (int)scores.Select(s => s.value).DefaultIfEmpty().Max();
     }
 
     void GPGManager_loadScoresFailedEvent(string arg1, string arg2)
@@ -61,11 +61,11 @@ public class EndScreenUIScript : MonoBehaviour
         GPGManager.loadScoresSucceededEvent -= GPGManager_loadScoresSucceededEvent;
     }
 
-    void GPGManager_loadCurrentPlayerLeaderboardScoreSucceededEvent(GPGScore obj)
+    void GPGManager_loadCurrentPlayerLeaderboardScoreSucceededEvent(GPGScore score)
     {
         GPGManager.loadCurrentPlayerLeaderboardScoreFailedEvent -= GPGManager_loadCurrentPlayerLeaderboardScoreFailedEvent;
         GPGManager.loadCurrentPlayerLeaderboardScoreSucceededEvent -= GPGManager_loadCurrentPlayerLeaderboardScoreSucceededEvent;
-        ArcadeMatchUIScript.myBest = (int)obj.value;
+        ArcadeMatchUIScript.myBest = (int)score.value;
     }
 
 

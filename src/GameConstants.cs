@@ -244,20 +244,20 @@ public class GameConstants
 	{
 		bool exhausted = false;
 		if (Application.internetReachability == NetworkReachability.NotReachable) {     // app is not connected to network
-			int c;
+			int previousCount;
 			if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode == ModesEnum.ArcadeMode2) {       // 1 wicket arcade mode
-				Arcade1WOfflineCount = (c = Arcade1WOfflineCount) + 1;
-				if (c >= GameConstants.GRACE_PLAYS_ALLOWED) {
+				Arcade1WOfflineCount = (previousCount = Arcade1WOfflineCount) + 1;
+				if (previousCount >= GameConstants.GRACE_PLAYS_ALLOWED) {
 					exhausted = true;
 				}
 			} else if (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode && GameConstants.currentMode == ModesEnum.ArcadeMode1) {			// 5 wicket arcade mode
-				Arcade5WOfflineCount = (c = Arcade5WOfflineCount) + 1;
-				if (c >= GameConstants.GRACE_PLAYS_ALLOWED) {
+				Arcade5WOfflineCount = (previousCount = Arcade5WOfflineCount) + 1;
+				if (previousCount >= GameConstants.GRACE_PLAYS_ALLOWED) {
 					exhausted = true;
 				}
 			} else if (GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode) {                                                                      // tourney or gkr ,all modes
-				TourneyGKROfflineCount = (c = TourneyGKROfflineCount) + 1;
-				if (c >= GameConstants.GRACE_PLAYS_ALLOWED) {
+				TourneyGKROfflineCount = (previousCount = TourneyGKROfflineCount) + 1;
+				if (previousCount >= GameConstants.GRACE_PLAYS_ALLOWED) {
 					exhausted = true;
 				}
 			}
@@ -283,12 +283,12 @@ public class GameConstants
 		JSONNode json = JSON.Parse (DynamicConstants.TournamentMatchTargetRangesJSON);
 		if (json != null) {
 			JSONNode tTargets = json ["tournament_" + (CurrentTourneyIndex + 1)];
-			int x = 0;
+			int fixtureIndex = 0;
 			foreach (var fixtures in GameConstants.tournaMents[CurrentTourneyIndex].stageFixtures) {         // iterating through stage fixtures
 				foreach (var fix in fixtures) {                        // finding out match num              
-					fix.minTarget = int.Parse (tTargets [x] ["minTarget"].Value);
-					fix.maxTarget = int.Parse (tTargets [x] ["maxTarget"].Value);
-					++x;
+					fix.minTarget = int.Parse (tTargets [fixtureIndex] ["minTarget"].Value);
+					fix.maxTarget = int.Parse (tTargets [fixtureIndex] ["maxTarget"].Value);
+					++fixtureIndex;
 				}
 			}
 		}

@@ -30,9 +30,9 @@ public class GooglePlayScript : MonoBehaviour
 		}
 	}
 
-	void gplayAction(string arg1)
+	void gplayAction(string action)
 	{
-		if (arg1 == "signin")
+		if (action == "signin")
 		{
 			SignInHandler();
 		}

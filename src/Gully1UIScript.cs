@@ -32,11 +32,11 @@ public class Gully1UIScript : MonoBehaviour
         Messenger.RemoveListener<string>(MessengerTerms.SELECTED_GULLY1_STATUS, tournamentStartHandler);
     }
 
-    void tournamentStartHandler(string arg1)
+    void tournamentStartHandler(string status)
     {
         Debug.Log("TOURNAMENT UI");
         // Any argument other than exactly "New" is treated as continuing a saved tournament.
-        if (arg1 == "New")
+        if (status == "New")
         {
             newGameClicked();
         }
@@ -62,10 +62,10 @@ public class Gully1UIScript : MonoBehaviour
     /// </summary>
     void startSetup()
     {
-        string[] temp = new string[15]
+        string[] initialStatus = new string[15]
         {"unlocked", "locked", "locked", "locked", "locked", "locked", "locked", "locked", "locked", 
          "locked", "locked", "locked", "locked", "locked", "locked"};
-        PlayerPrefsX.SetStringArray(PlayerPrefTerms.GULLY1_MATCH_STATUS, temp);
+        PlayerPrefsX.SetStringArray(PlayerPrefTerms.GULLY1_MATCH_STATUS, initialStatus);
     }
 
     /// <summary>

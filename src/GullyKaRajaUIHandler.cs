@@ -246,7 +246,7 @@ public class GullyKaRajaUIHandler : MonoBehaviour
 			}
 			// Slot 0 is the player's own name, the rest come from the stored name arrays; those
 			// arrays must hold at least five boys' names and one girl's name or indexing throws.
-			string[] arg = new string[5]
+			string[] selectedPlayers = new string[5]
 			{
 				PlayerPrefs.GetString(PlayerPrefTerms.STANDARD_PLAYER_NAME),
 				PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[1],
@@ -254,7 +254,7 @@ public class GullyKaRajaUIHandler : MonoBehaviour
 				(GameConstants.currentTeamType != TeamTypeEnum.Type1) ? PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS)[0] : PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[3],
 				PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[4]
 			};
-			PlayerPrefsX.SetStringArray("Selected Team Player", arg);
+			PlayerPrefsX.SetStringArray("Selected Team Player", selectedPlayers);
 			playerSelectionScript.SaveTeamNames(GameConstants.currentMode);
 			playerSelectionScript.SetPlayers(string.Empty);
 		}
@@ -286,7 +286,7 @@ public class GullyKaRajaUIHandler : MonoBehaviour
 				MatchConstants.gully3TeamType = 2;
 				ContactUmpireConstants.isUmpireHiredForGully3 = false;
 			}
-			string[] arg = new string[5]
+			string[] selectedPlayers = new string[5]
 			{
 				PlayerPrefs.GetString(PlayerPrefTerms.STANDARD_PLAYER_NAME),
 				PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[1],
@@ -298,15 +298,15 @@ public class GullyKaRajaUIHandler : MonoBehaviour
 			// takes the first girl's name.
 			if (GameConstants.currentTeamType == TeamTypeEnum.Type1)
 			{
-				arg[3] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[3];
-				arg[4] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[4];
+				selectedPlayers[3] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[3];
+				selectedPlayers[4] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[4];
 			}
 			else
 			{
-				arg[3] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS)[0];
-				arg[4] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[4];
+				selectedPlayers[3] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS)[0];
+				selectedPlayers[4] = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_BOYS)[4];
 			}
-			PlayerPrefsX.SetStringArray("Selected Team Player", arg);
+			PlayerPrefsX.SetStringArray("Selected Team Player", selectedPlayers);
 			playerSelectionScript.SaveTeamNames(GameConstants.currentMode);
 			playerSelectionScript.SetPlayers(string.Empty);
 		}

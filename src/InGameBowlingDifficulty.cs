@@ -28,19 +28,19 @@ public class InGameBowlingDifficulty : MonoBehaviour
     /// </summary>
     public static void CalculateBowlerDifficulty(float crr, float rrr)
     {
-        float rratioe = crr / rrr;
+        float runRateRatio = crr / rrr;
 
-        if (rratioe <= 0.6f)
+        if (runRateRatio <= 0.6f)
         {
 
             SetBowlerDifficulty(BowlerDifficultyLevel.Easy);
         }
-        else if (rratioe > 0.6f && rratioe <= 0.9f)
+        else if (runRateRatio > 0.6f && runRateRatio <= 0.9f)
         {
 
             SetBowlerDifficulty(BowlerDifficultyLevel.MidEasy);
         }
-        else if (rratioe > 0.9f && rratioe <= 1.3f)
+        else if (runRateRatio > 0.9f && runRateRatio <= 1.3f)
         {
 
             SetBowlerDifficulty(BowlerDifficultyLevel.Medium);

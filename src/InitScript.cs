@@ -40,12 +40,12 @@ public class InitScript : MonoBehaviour
         PlayGameServices.loadScoresForLeaderboard("CgkI8s-v6oEHEAIQIA", GPGLeaderboardTimeScope.AllTime, false, false);
     }
 
-    private void GPGManager_loadScoresSucceededEvent(List<GPGScore> obj)
+    private void GPGManager_loadScoresSucceededEvent(List<GPGScore> scores)
     {
         GPGManager.loadScoresFailedEvent -= GPGManager_loadScoresFailedEvent;
         GPGManager.loadScoresSucceededEvent -= GPGManager_loadScoresSucceededEvent;
 
-        ArcadeMatchUIScript.worldsBest = (int)obj.Select(s => s.value).DefaultIfEmpty().Max();
+        ArcadeMatchUIScript.worldsBest = (int)scores.Select(s => s.value).DefaultIfEmpty().Max();
     }
 
     private void GPGManager_loadScoresFailedEvent(string arg1, string arg2)
@@ -54,12 +54,12 @@ public class InitScript : MonoBehaviour
         GPGManager.loadScoresSucceededEvent -= GPGManager_loadScoresSucceededEvent;
     }
 
-    private void GPGManager_loadCurrentPlayerLeaderboardScoreSucceededEvent(GPGScore obj)
+    private void GPGManager_loadCurrentPlayerLeaderboardScoreSucceededEvent(GPGScore score)
     {
         GPGManager.loadCurrentPlayerLeaderboardScoreFailedEvent -= GPGManager_loadCurrentPlayerLeaderboardScoreFailedEvent;
         GPGManager.loadCurrentPlayerLeaderboardScoreSucceededEvent -= GPGManager_loadCurrentPlayerLeaderboardScoreSucceededEvent;
 
-        ArcadeMatchUIScript.myBest = ((int)obj.value);
+        ArcadeMatchUIScript.myBest = ((int)score.value);
     }
 
     IEnumerator Start()

@@ -140,9 +140,9 @@ public class IntroScript : MonoBehaviour
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.ralnovan.worldcupcricketchamp&referrer=utm_source%3Dexit%26utm_campaign%3Dwcc_android_exit");
     }
 
-    void alertButtonClickedEvent(string obj)
+    void alertButtonClickedEvent(string clickedButton)
     {
-        if (obj == "Yes")
+        if (clickedButton == "Yes")
         {
             Application.Quit();
         }

@@ -22,7 +22,7 @@ public class KnockoutScript : MonoBehaviour {
 		Messenger.RemoveListener<string, string> (MessengerTerms.KNOCKED_OUT, knockedOutHandler);
 	}
 	
-	void knockedOutHandler(string arg1, string arg2)
+	void knockedOutHandler(string tourneyName, string stageName)
 	{
 		knockedOutParent.SetActive(true);
 		// Other tournament screens and mode selection are hidden so only the knocked-out view

@@ -342,11 +342,11 @@ public class LoadDynamicValues : MonoBehaviour {
         List<int> bet3_coins = new List<int>();
         // The server wraps each object in a one-element array, hence the repeated [0] before every
         // key lookup.
-        var myarray = dynamic_tournamentcoins["tournamentcoins"]["tournament1"][0];
+        var tournament1Coins = dynamic_tournamentcoins["tournamentcoins"]["tournament1"][0];
         for (int i = 1; i < 15; i++)
         {
-            win_coins.Add(myarray[i.ToString()][0]["win"].AsInt);
-            lose_coins.Add(myarray[i.ToString()][0]["lose"].AsInt);
+            win_coins.Add(tournament1Coins[i.ToString()][0]["win"].AsInt);
+            lose_coins.Add(tournament1Coins[i.ToString()][0]["lose"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 1 Win Coins", win_coins.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 1 Lose Coins", lose_coins.ToArray());
@@ -354,63 +354,63 @@ public class LoadDynamicValues : MonoBehaviour {
         Debug.Log("TOURNAMENT 1 COINS" + PlayerPrefsX.GetIntArray("Tournament 1 Win Coins")[0]);
         win_coins.Clear();
         lose_coins.Clear();
-        var myarray2 = dynamic_tournamentcoins["tournamentcoins"]["tournament2"][0];
+        var tournament2Coins = dynamic_tournamentcoins["tournamentcoins"]["tournament2"][0];
         for (int i = 1; i < 11; i++)
         {
-            win_coins.Add(myarray2[i.ToString()][0]["win"].AsInt);
-            lose_coins.Add(myarray2[i.ToString()][0]["lose"].AsInt);
+            win_coins.Add(tournament2Coins[i.ToString()][0]["win"].AsInt);
+            lose_coins.Add(tournament2Coins[i.ToString()][0]["lose"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 2 Win Coins", win_coins.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 2 Lose Coins", lose_coins.ToArray());
         win_coins.Clear();
         lose_coins.Clear();
-        var myarray3 = dynamic_tournamentcoins["tournamentcoins"]["tournament3"][0];
+        var tournament3Coins = dynamic_tournamentcoins["tournamentcoins"]["tournament3"][0];
         for (int i = 1; i < 17; i++)
         {
-            win_coins.Add(myarray3[i.ToString()][0]["win"].AsInt);
-            lose_coins.Add(myarray3[i.ToString()][0]["lose"].AsInt);
+            win_coins.Add(tournament3Coins[i.ToString()][0]["win"].AsInt);
+            lose_coins.Add(tournament3Coins[i.ToString()][0]["lose"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 3 Win Coins", win_coins.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 3 Lose Coins", lose_coins.ToArray());
         win_coins.Clear();
         lose_coins.Clear();
-        var myarray4 = dynamic_tournamentcoins["tournamentcoins"]["tournament4"][0];
+        var tournament4Coins = dynamic_tournamentcoins["tournamentcoins"]["tournament4"][0];
         for (int i = 1; i < 15; i++)
         {
-            win_coins.Add(myarray4[i.ToString()][0]["win"].AsInt);
-            lose_coins.Add(myarray4[i.ToString()][0]["lose"].AsInt);
+            win_coins.Add(tournament4Coins[i.ToString()][0]["win"].AsInt);
+            lose_coins.Add(tournament4Coins[i.ToString()][0]["lose"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 4 Win Coins", win_coins.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 4 Lose Coins", lose_coins.ToArray());
         Debug.Log("TOURNAMENT 4 COINS" + PlayerPrefsX.GetIntArray("Tournament 4 Win Coins")[0]);
         win_coins.Clear();
         lose_coins.Clear();
-        var myarray5 = dynamic_tournamentcoins["tournamentcoins"]["tournament5"][0];
+        var tournament5Coins = dynamic_tournamentcoins["tournamentcoins"]["tournament5"][0];
         for (int i = 1; i < 11; i++)
         {
-            win_coins.Add(myarray5[i.ToString()][0]["win"].AsInt);
-            lose_coins.Add(myarray5[i.ToString()][0]["lose"].AsInt);
+            win_coins.Add(tournament5Coins[i.ToString()][0]["win"].AsInt);
+            lose_coins.Add(tournament5Coins[i.ToString()][0]["lose"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 5 Win Coins", win_coins.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 5 Lose Coins", lose_coins.ToArray());
         win_coins.Clear();
         lose_coins.Clear();
-        var myarray6 = dynamic_tournamentcoins["tournamentcoins"]["tournament6"][0];
+        var tournament6Coins = dynamic_tournamentcoins["tournamentcoins"]["tournament6"][0];
         for (int i = 1; i < 17; i++)
         {
-            win_coins.Add(myarray6[i.ToString()][0]["win"].AsInt);
-            lose_coins.Add(myarray6[i.ToString()][0]["lose"].AsInt);
+            win_coins.Add(tournament6Coins[i.ToString()][0]["win"].AsInt);
+            lose_coins.Add(tournament6Coins[i.ToString()][0]["lose"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 6 Win Coins", win_coins.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 6 Lose Coins", lose_coins.ToArray());
         win_coins.Clear();
         lose_coins.Clear();
-        var myarray7 = dynamic_tournamentcoins["gullybets"]["gully1"][0];
+        var gully1Bets = dynamic_tournamentcoins["gullybets"]["gully1"][0];
         for (int i = 1; i < 16; i++)
         {
-            bet1_coins.Add(myarray7[i.ToString()][0]["bet1"].AsInt);
-            bet2_coins.Add(myarray7[i.ToString()][0]["bet2"].AsInt);
-            bet3_coins.Add(myarray7[i.ToString()][0]["bet3"].AsInt);
+            bet1_coins.Add(gully1Bets[i.ToString()][0]["bet1"].AsInt);
+            bet2_coins.Add(gully1Bets[i.ToString()][0]["bet2"].AsInt);
+            bet3_coins.Add(gully1Bets[i.ToString()][0]["bet3"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Gully 1 Bet 1", bet1_coins.ToArray());
         PlayerPrefsX.SetIntArray("Gully 1 Bet 2", bet2_coins.ToArray());
@@ -418,12 +418,12 @@ public class LoadDynamicValues : MonoBehaviour {
         bet1_coins.Clear();
         bet2_coins.Clear();
         bet3_coins.Clear();
-        var myarray8 = dynamic_tournamentcoins["gullybets"]["gully2"][0];
+        var gully2Bets = dynamic_tournamentcoins["gullybets"]["gully2"][0];
         for (int i = 1; i < 16; i++)
         {
-            bet1_coins.Add(myarray8[i.ToString()][0]["bet1"].AsInt);
-            bet2_coins.Add(myarray8[i.ToString()][0]["bet2"].AsInt);
-            bet3_coins.Add(myarray8[i.ToString()][0]["bet3"].AsInt);
+            bet1_coins.Add(gully2Bets[i.ToString()][0]["bet1"].AsInt);
+            bet2_coins.Add(gully2Bets[i.ToString()][0]["bet2"].AsInt);
+            bet3_coins.Add(gully2Bets[i.ToString()][0]["bet3"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Gully 2 Bet 1", bet1_coins.ToArray());
         PlayerPrefsX.SetIntArray("Gully 2 Bet 2", bet2_coins.ToArray());
@@ -431,12 +431,12 @@ public class LoadDynamicValues : MonoBehaviour {
         bet1_coins.Clear();
         bet2_coins.Clear();
         bet3_coins.Clear();
-        var myarray9 = dynamic_tournamentcoins["gullybets"]["gully3"][0];
+        var gully3Bets = dynamic_tournamentcoins["gullybets"]["gully3"][0];
         for (int i = 1; i < 16; i++)
         {
-            bet1_coins.Add(myarray9[i.ToString()][0]["bet1"].AsInt);
-            bet2_coins.Add(myarray9[i.ToString()][0]["bet2"].AsInt);
-            bet3_coins.Add(myarray9[i.ToString()][0]["bet3"].AsInt);
+            bet1_coins.Add(gully3Bets[i.ToString()][0]["bet1"].AsInt);
+            bet2_coins.Add(gully3Bets[i.ToString()][0]["bet2"].AsInt);
+            bet3_coins.Add(gully3Bets[i.ToString()][0]["bet3"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Gully 3 Bet 1", bet1_coins.ToArray());
         PlayerPrefsX.SetIntArray("Gully 3 Bet 2", bet2_coins.ToArray());
@@ -454,100 +454,100 @@ public class LoadDynamicValues : MonoBehaviour {
     {
         List<int> min_targets = new List<int>();
         List<int> max_targets = new List<int>();
-        var myarray = dynamic_targets["opponentscores"]["gully1"][0];
+        var gully1Targets = dynamic_targets["opponentscores"]["gully1"][0];
         for (int i = 1; i < 16; i++)
         {
             
-            min_targets.Add(myarray[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(gully1Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(gully1Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Gully 1 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Gully 1 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray2 = dynamic_targets["opponentscores"]["gully2"][0];
+        var gully2Targets = dynamic_targets["opponentscores"]["gully2"][0];
         for (int i = 1; i < 16; i++)
         {
 
-            min_targets.Add(myarray2[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray2[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(gully2Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(gully2Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Gully 2 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Gully 2 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray3 = dynamic_targets["opponentscores"]["gully3"][0];
+        var gully3Targets = dynamic_targets["opponentscores"]["gully3"][0];
         for (int i = 1; i < 16; i++)
         {
 
-            min_targets.Add(myarray3[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray3[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(gully3Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(gully3Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Gully 3 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Gully 3 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray4 = dynamic_targets["opponentscores"]["tournament1"][0];
+        var tournament1Targets = dynamic_targets["opponentscores"]["tournament1"][0];
         for (int i = 1; i < 15; i++)
         {
 
-            min_targets.Add(myarray4[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray4[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(tournament1Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(tournament1Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 1 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 1 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray5 = dynamic_targets["opponentscores"]["tournament2"][0];
+        var tournament2Targets = dynamic_targets["opponentscores"]["tournament2"][0];
         for (int i = 1; i < 11; i++)
         {
 
-            min_targets.Add(myarray5[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray5[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(tournament2Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(tournament2Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 2 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 2 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray6 = dynamic_targets["opponentscores"]["tournament3"][0];
+        var tournament3Targets = dynamic_targets["opponentscores"]["tournament3"][0];
         for (int i = 1; i < 17; i++)
         {
 
-            min_targets.Add(myarray6[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray6[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(tournament3Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(tournament3Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 3 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 3 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray7 = dynamic_targets["opponentscores"]["tournament4"][0];
+        var tournament4Targets = dynamic_targets["opponentscores"]["tournament4"][0];
         for (int i = 1; i < 15; i++)
         {
 
-            min_targets.Add(myarray7[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray7[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(tournament4Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(tournament4Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 4 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 4 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray8 = dynamic_targets["opponentscores"]["tournament5"][0];
+        var tournament5Targets = dynamic_targets["opponentscores"]["tournament5"][0];
         for (int i = 1; i < 11; i++)
         {
 
-            min_targets.Add(myarray8[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray8[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(tournament5Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(tournament5Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 5 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 5 Max Targets", max_targets.ToArray());
         min_targets.Clear();
         max_targets.Clear();
-        var myarray9 = dynamic_targets["opponentscores"]["tournament6"][0];
+        var tournament6Targets = dynamic_targets["opponentscores"]["tournament6"][0];
         for (int i = 1; i < 17; i++)
         {
 
-            min_targets.Add(myarray9[i.ToString()][0]["minimum"].AsInt);
-            max_targets.Add(myarray9[i.ToString()][0]["maximum"].AsInt);
+            min_targets.Add(tournament6Targets[i.ToString()][0]["minimum"].AsInt);
+            max_targets.Add(tournament6Targets[i.ToString()][0]["maximum"].AsInt);
         }
         PlayerPrefsX.SetIntArray("Tournament 6 Min Targets", min_targets.ToArray());
         PlayerPrefsX.SetIntArray("Tournament 6 Max Targets", max_targets.ToArray());
@@ -677,12 +677,12 @@ public class LoadDynamicValues : MonoBehaviour {
 
     void loadStumpsDynamicValues()
     {
-        var balls = dynamic_store["store"]["stumps"][0];
+        var stumps = dynamic_store["store"]["stumps"][0];
         for (int i = 2; i < 5; i++)
         {
-            PlayerPrefs.SetInt("stumps" + i + "Coins", balls["stumps" + i][0]["price"].AsInt);
-            PlayerPrefs.SetInt("stumps" + i + "Fours", balls["stumps" + i][0]["foursrequired"].AsInt);
-            PlayerPrefs.SetInt("stumps" + i + "Sixes", balls["stumps" + i][0]["sixesrequired"].AsInt);
+            PlayerPrefs.SetInt("stumps" + i + "Coins", stumps["stumps" + i][0]["price"].AsInt);
+            PlayerPrefs.SetInt("stumps" + i + "Fours", stumps["stumps" + i][0]["foursrequired"].AsInt);
+            PlayerPrefs.SetInt("stumps" + i + "Sixes", stumps["stumps" + i][0]["sixesrequired"].AsInt);
         }
     }
 
@@ -691,22 +691,22 @@ public class LoadDynamicValues : MonoBehaviour {
     /// </summary>
     void loadCoinsDynamicValues()
     {
-        var balls = dynamic_store["store"]["coins"][0];
+        var coins = dynamic_store["store"]["coins"][0];
         for (int i = 1; i < 6; i++)
         {
-            PlayerPrefs.SetInt("coins" + i + "Value", balls["coins" + i][0]["value"].AsInt);
+            PlayerPrefs.SetInt("coins" + i + "Value", coins["coins" + i][0]["value"].AsInt);
         }
     }
 
     void loadRematchesDynamicValues()
     {
-        var balls = dynamic_store["store"]["rematches"][0];
+        var rematches = dynamic_store["store"]["rematches"][0];
         for (int i = 1; i < 6; i++)
         {
             // The JSON key is "rematches"+i, while the pref key is "rematch"+i, singular. Keep
             // both names if either is renamed.
-            PlayerPrefs.SetInt("rematch" + i + "Coins", balls["rematches" + i][0]["price"].AsInt);
-            PlayerPrefs.SetInt("rematch" + i + "Value", balls["rematches" + i][0]["value"].AsInt);
+            PlayerPrefs.SetInt("rematch" + i + "Coins", rematches["rematches" + i][0]["price"].AsInt);
+            PlayerPrefs.SetInt("rematch" + i + "Value", rematches["rematches" + i][0]["value"].AsInt);
         }
     }
 

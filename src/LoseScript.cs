@@ -25,25 +25,25 @@ public class LoseScript : MonoBehaviour {
         Messenger.RemoveListener<string>(MatchEvents.Result, Lose);
     }
 
-    void onBallDeliveredFunction(BallDeliveredEvent playerNameevent)
+    void onBallDeliveredFunction(BallDeliveredEvent deliveryEvent)
     {
         // In ArcadeMode2, only running out of wickets ends the match; the ball count is ignored.
         if (GameConstants.currentMode == ModesEnum.ArcadeMode2)
         {
-            if (playerNameevent.wicketsAvailable == 0)
+            if (deliveryEvent.wicketsAvailable == 0)
             {
-                print("BALL DELIVERY" + playerNameevent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
+                print("BALL DELIVERY" + deliveryEvent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
                 GAHelper.LogEvent("End Screen - AM", "AM Match Ended");
-                MatchConstants.arcadeModeRuns = playerNameevent.runsScored;
+                MatchConstants.arcadeModeRuns = deliveryEvent.runsScored;
                 Lose("Lose");
             }
         }
         else if (GameConstants.currentMode == ModesEnum.ArcadeMode1 || GameConstants.currentParentMode == GameConstants.GameModes.TournamentMode || GameConstants.currentParentMode == GameConstants.GameModes.GullyKaRajaMode)
         {
-            print("BALL DELIVERY TOURNAMENT" + playerNameevent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
+            print("BALL DELIVERY TOURNAMENT" + deliveryEvent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
             // In these modes, running out of either wickets or balls ends the innings; a reached
             // target is WinScript's win.
-            if ((playerNameevent.wicketsAvailable == 0 || MatchManagerScript.totalBallsAvailable == 0) && (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode || playerNameevent.runsScored < TournamentSettings.opponentTarget))
+            if ((deliveryEvent.wicketsAvailable == 0 || MatchManagerScript.totalBallsAvailable == 0) && (GameConstants.currentParentMode == GameConstants.GameModes.ArcadeMode || deliveryEvent.runsScored < TournamentSettings.opponentTarget))
             {
                 // When both run out on the same ball, the out-of-balls branch wins, and the loss
                 // is shown through DisplayLose rather than a direct scene load.
@@ -59,12 +59,12 @@ public class LoseScript : MonoBehaviour {
                     }
                         
                     // Runs are stored before the end screen loads so it can read them.
-                    MatchConstants.arcadeModeRuns = playerNameevent.runsScored;
+                    MatchConstants.arcadeModeRuns = deliveryEvent.runsScored;
                     StartCoroutine(matchPlayer.DisplayLose("Innings End"));
                 }
                 else
                 {
-                    print("BALL DELIVERY" + playerNameevent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
+                    print("BALL DELIVERY" + deliveryEvent.wicketsAvailable + MatchManagerScript.totalBallsAvailable);
                     if (GameConstants.currentParentMode != GameConstants.GameModes.ArcadeMode)
                     {
                         gaMatchLoseFunction("Out of Wickets");
@@ -73,7 +73,7 @@ public class LoseScript : MonoBehaviour {
                     {
                         GAHelper.LogEvent("End Screen - AM", "AM Match Ended");
                     }
-                    MatchConstants.arcadeModeRuns = playerNameevent.runsScored;
+                    MatchConstants.arcadeModeRuns = deliveryEvent.runsScored;
                     Lose("Lose");
                 }
             }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class ManageTeamScript : MonoBehaviour {
 
-	string[] players2 = new string[5];
+	string[] selectedTeamPlayers = new string[5];
 
 	public PlayerSelectionScript playerSelectionScript;
 
@@ -16,9 +16,9 @@ public class ManageTeamScript : MonoBehaviour {
 		playerSelectionScript.playerNameInputFields[ ID ].gameObject.SetActive( true );
 		playerSelectionScript.playerNameInputFields[ ID ].Select();
 		for (int i = 0; i < 5; i++) {
-			players2 [i] = PlayerPrefsX.GetStringArray ("Selected Team Player") [i];
+			selectedTeamPlayers [i] = PlayerPrefsX.GetStringArray ("Selected Team Player") [i];
 		}
-		playerSelectionScript.playerNameInputFields[ ID ].text = (players2 [ID] + string.Empty).ToUpper ();
+		playerSelectionScript.playerNameInputFields[ ID ].text = (selectedTeamPlayers [ID] + string.Empty).ToUpper ();
 	}
 
 	public void FinishEditPlayerName( int ID ){
@@ -29,11 +29,11 @@ public class ManageTeamScript : MonoBehaviour {
 		switch (ID) {
 		case 0:
 			if (ID != MatchConstants.girlID) {
-				players2[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player1Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				PlayerPrefs.SetString(PlayerPrefTerms.STANDARD_PLAYER_NAME, playerSelectionScript.playerNameLabels[ ID ].text);
 			} else {
-				players2[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -42,10 +42,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 1:
 			if (ID != MatchConstants.girlID) {
-				players2[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player2Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -54,10 +54,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 2:
 			if (ID != MatchConstants.girlID) {
-				players2[ 2 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 2 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player3Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2 [2] = playerSelectionScript.playerNameLabels [ID].text;
+				selectedTeamPlayers [2] = playerSelectionScript.playerNameLabels [ID].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels [ID].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -66,10 +66,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 3:
 			if (ID != MatchConstants.girlID) {
-				players2[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -78,10 +78,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 4:
 			if (ID != MatchConstants.girlID) {
-				players2[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player5Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player5Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player5Name;
@@ -90,7 +90,7 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		}
 
-		PlayerPrefsX.SetStringArray("Selected Team Player",players2);
+		PlayerPrefsX.SetStringArray("Selected Team Player",selectedTeamPlayers);
 		playerSelectionScript.SaveTeamNames (GameConstants.currentMode);
 	}	
 
@@ -99,11 +99,11 @@ public class ManageTeamScript : MonoBehaviour {
 		switch (ID) {
 		case 0:
 			if (ID != MatchConstants.girlID) {
-				players2[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player1Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				PlayerPrefs.SetString(PlayerPrefTerms.STANDARD_PLAYER_NAME, playerSelectionScript.playerNameLabels[ ID ].text);
 			} else {
-				players2[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 0 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -112,10 +112,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 1:
 			if (ID != MatchConstants.girlID) {
-				players2[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player2Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 1 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -124,10 +124,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 2:
 			if (ID != MatchConstants.girlID) {
-				players2[ 2 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 2 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player3Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2[ 2 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 2 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -136,10 +136,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 3:
 			if (ID != MatchConstants.girlID) {
-				players2[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 3 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player4Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player4Name;
@@ -148,10 +148,10 @@ public class ManageTeamScript : MonoBehaviour {
 			break;
 		case 4:
 			if (ID != MatchConstants.girlID) {
-				players2[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player5Name = playerSelectionScript.playerNameLabels[ ID ].text;
 			} else {
-				players2[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
+				selectedTeamPlayers[ 4 ] = playerSelectionScript.playerNameLabels[ ID ].text;
 				MatchConstants.player5Name = playerSelectionScript.playerNameLabels[ ID ].text;
 				string[] girlPlayerNames = PlayerPrefsX.GetStringArray(PlayerPrefTerms.PLAYER_NAMES_GIRLS);
 				girlPlayerNames [0] = MatchConstants.player5Name;
@@ -159,7 +159,7 @@ public class ManageTeamScript : MonoBehaviour {
 			}
 			break;
 		}
-		PlayerPrefsX.SetStringArray("Selected Team Player",players2);
+		PlayerPrefsX.SetStringArray("Selected Team Player",selectedTeamPlayers);
 		playerSelectionScript.SaveTeamNames (GameConstants.currentMode);
 	}
 }

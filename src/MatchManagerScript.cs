@@ -140,10 +140,10 @@ public class MatchManagerScript : MonoBehaviour
         // Random.Range with int bounds excludes the upper bound, so these give 1–2 and 3–6. They
         // are rolled again on each ball, so the train sound on a matching over after its third
         // ball is left to chance.
-        int specialPowerUpdateOver1 = Random.Range(1, 3);
-        int specialPowerUpdateOver2 = Random.Range(3, 7);
+        int trainSoundOver1 = Random.Range(1, 3);
+        int trainSoundOver2 = Random.Range(3, 7);
 
-        if ((MatchPlay.GetTotalOvers() == specialPowerUpdateOver1 || MatchPlay.GetTotalOvers() == specialPowerUpdateOver2))
+        if ((MatchPlay.GetTotalOvers() == trainSoundOver1 || MatchPlay.GetTotalOvers() == trainSoundOver2))
         {
             if (MatchPlay.GetBallsInOver() > 3)
             {

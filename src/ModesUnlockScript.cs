@@ -122,14 +122,14 @@ if (currentTournament == "tournament2") {
 		}
 	}
 	 /// <summary>
-	 /// num maps as follows: 1 and 2 unlock tournaments 2 and 3, 3 and 4 unlock gully 2 and 3, and
+	 /// cupId maps as follows: 1 and 2 unlock tournaments 2 and 3, 3 and 4 unlock gully 2 and 3, and
 	 /// 5 to 7 unlock tournaments 4 to 6. Any other value does nothing. No coins are checked or
 	 /// spent here.
 	 /// </summary>
-	 public void unlockCups(int num)
+	 public void unlockCups(int cupId)
 	{
        
-		if(num==1)
+		if(cupId==1)
 		{
 			// PlayerPrefs.SetString is held in memory until PlayerPrefs.Save is called or the app
 			// quits normally.
@@ -137,34 +137,34 @@ if (currentTournament == "tournament2") {
 			tournamentUIHandler.tournament2Load();
 			tournamentUIHandler.tournamentLoadforGA(2);
 		}
-		else if(num==2)
+		else if(cupId==2)
 		{
 			PlayerPrefs.SetString(PlayerPrefTerms.TOURNAMENT3_LOCK_STATUS, "unlocked");
 			tournamentUIHandler.tournament3Load();
 			tournamentUIHandler.tournamentLoadforGA(3);
 		}
-		else if(num==3)
+		else if(cupId==3)
 		{
 			// The gully branches only store the flag and do not reload any UI.
 			PlayerPrefs.SetString(PlayerPrefTerms.GULLY2_LOCK_STATUS, "unlocked");
 		}
-		else if(num==4)
+		else if(cupId==4)
 		{
 			PlayerPrefs.SetString(PlayerPrefTerms.GULLY3_LOCK_STATUS, "unlocked");
 		}
-		else if(num==5)
+		else if(cupId==5)
 		{
 			PlayerPrefs.SetString(PlayerPrefTerms.TOURNAMENT4_LOCK_STATUS, "unlocked");
 			tournamentUIHandler.tournament4Load();
 			tournamentUIHandler.tournamentLoadforGA(4);
 		}
-		else if(num==6)
+		else if(cupId==6)
 		{
 			PlayerPrefs.SetString(PlayerPrefTerms.TOURNAMENT5_LOCK_STATUS, "unlocked");
 			tournamentUIHandler.tournament5Load();
 			tournamentUIHandler.tournamentLoadforGA(5);
 		}
-		else if(num==7)
+		else if(cupId==7)
 		{
 			PlayerPrefs.SetString(PlayerPrefTerms.TOURNAMENT6_LOCK_STATUS, "unlocked");
 			tournamentUIHandler.tournament6Load();

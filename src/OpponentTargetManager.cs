@@ -47,8 +47,8 @@ using UnityEngine;
 
 		public static void umpireHiredHandler ()
 		{
-			int hundredPercent = Mathf.CeilToInt (0.2f * OPPONENT_TARGET);
-			OPPONENT_TARGET -= hundredPercent;
+			int twentyPercent = Mathf.CeilToInt (0.2f * OPPONENT_TARGET);
+			OPPONENT_TARGET -= twentyPercent;
 
 		}
 

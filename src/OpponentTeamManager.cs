@@ -105,12 +105,12 @@ public class OpponentTeamManager : MonoBehaviour
     {
         for (int i = 0; i < fielderPositionCoordinates.Length; i++)
         {
-            Transform transform = fielderPositionCoordinates[i];
+            Transform current = fielderPositionCoordinates[i];
             // Fisher-Yates shuffle: the range is [i, Length) because the int overload of
             // Random.Range excludes the top. With 8 points, i = 7 can only swap with itself.
-            int num = Random.Range(i, fielderPositionCoordinates.Length);
-            fielderPositionCoordinates[i] = fielderPositionCoordinates[num];
-            fielderPositionCoordinates[num] = transform;
+            int swapIndex = Random.Range(i, fielderPositionCoordinates.Length);
+            fielderPositionCoordinates[i] = fielderPositionCoordinates[swapIndex];
+            fielderPositionCoordinates[swapIndex] = current;
         }
         for (int j = 0; j < fielders.Length; j++)
         {
@@ -233,14 +233,14 @@ public class OpponentTeamManager : MonoBehaviour
     {
         MatchConstants.showScoreBoard = false;
         StartCoroutine(matchPlayer.BowlerChangePause());
-        bool flag = false;
-        Bowler bowler = currentBowler;
-        while (!flag)
+        bool bowlerChanged = false;
+        Bowler previousBowler = currentBowler;
+        while (!bowlerChanged)
         {
             // The int Random.Range excludes the top, so this gives 1 to 5. The loop only ends when
             // a different bowler comes up, which needs two or more bowlers.
-            int num = Random.Range(1, 6);
-            switch (num)
+            int bowlerNumber = Random.Range(1, 6);
+            switch (bowlerNumber)
             {
                 case 1:
                     SelectBowler(OpponentPlayersList.Player01);
@@ -258,9 +258,9 @@ public class OpponentTeamManager : MonoBehaviour
                     SelectBowler(OpponentPlayersList.Player05);
                     break;
             }
-            if (bowler != currentBowler)
+            if (previousBowler != currentBowler)
             {
-                flag = true;
+                bowlerChanged = true;
                 if (GameConstants.currentMode != ModesEnum.GullyKaRajaMode && GameConstants.currentMode != ModesEnum.Gully1 && GameConstants.currentMode != ModesEnum.Gully2 && GameConstants.currentMode != ModesEnum.Gully3)
                 {
                     matchPlayer.tournamentUIScript.SetScoreboard();
@@ -274,9 +274,9 @@ public class OpponentTeamManager : MonoBehaviour
         matchPlayer.SetOvers(matchPlayer.GetOvers() + 1);
     }
 
-    public void FielderAct(Fielder fielderName, FielderActions actionName, float fielderActionDelay)
+    public void FielderAct(Fielder fielder, FielderActions actionName, float fielderActionDelay)
     {
-        StartCoroutine(FielderCatchAction(fielderActionDelay, actionName, fielderName));
+        StartCoroutine(FielderCatchAction(fielderActionDelay, actionName, fielder));
     }
 
     /// <summary>
@@ -293,14 +293,14 @@ public class OpponentTeamManager : MonoBehaviour
         }
     }
 
-    private IEnumerator FielderCatchAction(float secs, FielderActions action, Fielder fielderName)
+    private IEnumerator FielderCatchAction(float secs, FielderActions action, Fielder fielder)
     {
         yield return new WaitForSeconds(secs);
-        fielderName.FielderAction(action);
+        fielder.FielderAction(action);
     }
 
-    public fielderStandingPositions GetFielderPosition(Fielder fielderName)
+    public fielderStandingPositions GetFielderPosition(Fielder fielder)
     {
-        return fielderName.fielderPos;
+        return fielder.fielderPos;
     }
 }

@@ -17,8 +17,8 @@ public class OutOfWicketCollider : MonoBehaviour
         if (col.name == "Ball" && !isHit && !MatchPlay.isWide && !MatchPlay.isBowled)
         {
             // Gives 1 to 10, so the fielders' encouragement plays on about half of these balls.
-            int num = Random.Range(1, 11);
-            if (num >= 6)
+            int roll = Random.Range(1, 11);
+            if (roll >= 6)
             {
                 SoundManager.PlayFielderSound(matchPlayer.oppTeam.fielderEncourageSound);
             }

@@ -78,11 +78,11 @@ public class PopUpVisibilityHandler : MonoBehaviour
 		Messenger.RemoveListener("HIDE_TOURNAMENT_UNLOCKPOPUPS", new Callback<string>(ShowHideUnlockPopups));
 	}
 
-	private void ShowHideUnlockPopups(string arg1)
+	private void ShowHideUnlockPopups(string action)
 	{
 		// Appending the empty string turns null into "", and the test ignores case and surrounding
 		// spaces.
-		if ((arg1 + string.Empty).Trim().ToLower() == "hide")
+		if ((action + string.Empty).Trim().ToLower() == "hide")
 		{
 			tourneyUnlockPopup.SetActive(false);
 			tournamentUnlockParent.SetActive(false);
@@ -90,20 +90,20 @@ public class PopUpVisibilityHandler : MonoBehaviour
 	}
 
 	/// <summary>
-	/// arg1 picks a popup; arg2 is 2 for a new-or-continue popup and 3 for an unlock popup, and the
+	/// popupName picks a popup; popupKind is 2 for a new-or-continue popup and 3 for an unlock popup, and the
 	/// two can combine with the name branches above.
 	/// </summary>
-	private void ShowPopup(string arg1 = "", int arg2 = 0)
+	private void ShowPopup(string popupName = "", int popupKind = 0)
 	{
-		Debug.Log("SHOW POPUP" + arg1 + arg2);
-		if (arg1 == "teamscreen")
+		Debug.Log("SHOW POPUP" + popupName + popupKind);
+		if (popupName == "teamscreen")
 		{
-			// arg2 is forced to 1 so the team-name popup never opens a new-or-continue or unlock
+			// popupKind is forced to 1 so the team-name popup never opens a new-or-continue or unlock
 			// popup as well.
-			arg2 = 1;
+			popupKind = 1;
 			teamNamePopUp.SetActive(true);
 		}
-		else if (arg1 == "hide")
+		else if (popupName == "hide")
 		{
 			teamNamePopUp.SetActive(false);
 			tournamentNewContinueParent.SetActive(false);
@@ -118,73 +118,73 @@ public class PopUpVisibilityHandler : MonoBehaviour
 			gully3NewContinue.SetActive(false);
 			tourneyNewContinue.SetActive(false);
 		}
-		else if (arg1 == "betting")
+		else if (popupName == "betting")
 		{
 			bettingPopup.SetActive(true);
 			BackBtnHandler.currentScreen = ScreensEnum.BettingScreen;
 			BackBtnHandler.previousScreen = ScreensEnum.GullyKaRajaMainScreen;
 			Messenger.Broadcast("bottomButtons", ScreensEnum.BettingScreen);
 		}
-		else if (arg1 == "umpire")
+		else if (popupName == "umpire")
 		{
 			umpirePopup.SetActive(true);
 		}
-		else if (arg1 == "nocoins")
+		else if (popupName == "nocoins")
 		{
 			notEnoughCoinsPopup.SetActive(true);
 		}
-		else if (arg1 == "tournament2popup")
+		else if (popupName == "tournament2popup")
 		{
 			tournament2TargetPopup.SetActive(true);
 		}
-		else if (arg1 == "tournament5popup")
+		else if (popupName == "tournament5popup")
 		{
 			tournament5TargetPopup.SetActive(true);
 		}
-		else if (arg1 == "nospins")
+		else if (popupName == "nospins")
 		{
 			notEnoughSpinsPopup.SetActive(true);
 		}
-		if (arg2 == 2)
+		if (popupKind == 2)
 		{
-			showTournamentNewContinuePopups(arg1);
+			showTournamentNewContinuePopups(popupName);
 		}
-		else if (arg2 == 3)
+		else if (popupKind == 3)
 		{
-			showTournamentUnlockPopups(arg1);
+			showTournamentUnlockPopups(popupName);
 		}
 	}
 
-	private void showTournamentUnlockPopups(string arg1)
+	private void showTournamentUnlockPopups(string popupName)
 	{
 		// All unlock popups are cleared first so only the requested one is visible.
 		hideAllUnlockPopups();
-		if (arg1 == "tournament2unlock")
+		if (popupName == "tournament2unlock")
 		{
 			ModesUnlockScript.currentTournament = "tournament2";
 			tournament2UnlockPopup.SetActive(true);
 		}
-		else if (arg1 == "tournament3unlock")
+		else if (popupName == "tournament3unlock")
 		{
 			ModesUnlockScript.currentTournament = "tournament3";
 			tournament3UnlockPopup.SetActive(true);
 		}
-		else if (arg1 == "tournament4unlock")
+		else if (popupName == "tournament4unlock")
 		{
 			ModesUnlockScript.currentTournament = "tournament4";
 			tournament4UnlockPopup.SetActive(true);
 		}
-		else if (arg1 == "tournament5unlock")
+		else if (popupName == "tournament5unlock")
 		{
 			ModesUnlockScript.currentTournament = "tournament5";
 			tournament5UnlockPopup.SetActive(true);
 		}
-		else if (arg1 == "tournament6unlock")
+		else if (popupName == "tournament6unlock")
 		{
 			ModesUnlockScript.currentTournament = "tournament6";
 			tournament6UnlockPopup.SetActive(true);
 		}
-		else if (arg1 == "gully2unlock")
+		else if (popupName == "gully2unlock")
 		{
 			ModesUnlockScript.currentTournament = "gully2";
 			gully2UnlockPopup.SetActive(true);
@@ -203,7 +203,7 @@ public class PopUpVisibilityHandler : MonoBehaviour
 				return;
 			}
 		}
-		else if (arg1 == "gully3unlock")
+		else if (popupName == "gully3unlock")
 		{
 			ModesUnlockScript.currentTournament = "gully3";
 			gully3UnlockPopup.SetActive(true);
@@ -220,7 +220,7 @@ public class PopUpVisibilityHandler : MonoBehaviour
 				return;
 			}
 		}
-		else if (arg1 == "tourneyunlock")
+		else if (popupName == "tourneyunlock")
 		{
 			tourneyUnlockPopup.SetActive(true);
 		}
@@ -240,47 +240,47 @@ public class PopUpVisibilityHandler : MonoBehaviour
 		tourneyUnlockPopup.SetActive(false);
 	}
 
-	private void showTournamentNewContinuePopups(string arg1)
+	private void showTournamentNewContinuePopups(string popupName)
 	{
 		// The parent is shown even when the name matches no popup.
 		tournamentNewContinueParent.SetActive(true);
-		if (arg1 == "tournament1newcontinue")
+		if (popupName == "tournament1newcontinue")
 		{
 			tournament1NewContinue.SetActive(true);
 		}
-		else if (arg1 == "tournament2newcontinue")
+		else if (popupName == "tournament2newcontinue")
 		{
 			tournament2NewContinue.SetActive(true);
 		}
-		else if (arg1 == "tournament3newcontinue")
+		else if (popupName == "tournament3newcontinue")
 		{
 			tournament3NewContinue.SetActive(true);
 		}
-		else if (arg1 == "tournament4newcontinue")
+		else if (popupName == "tournament4newcontinue")
 		{
 			tournament4NewContinue.SetActive(true);
 		}
-		else if (arg1 == "tournament5newcontinue")
+		else if (popupName == "tournament5newcontinue")
 		{
 			tournament5NewContinue.SetActive(true);
 		}
-		else if (arg1 == "tournament6newcontinue")
+		else if (popupName == "tournament6newcontinue")
 		{
 			tournament6NewContinue.SetActive(true);
 		}
-		else if (arg1 == "gully1newcontinue")
+		else if (popupName == "gully1newcontinue")
 		{
 			gully1NewContinue.SetActive(true);
 		}
-		else if (arg1 == "gully2newcontinue")
+		else if (popupName == "gully2newcontinue")
 		{
 			gully2NewContinue.SetActive(true);
 		}
-		else if (arg1 == "gully3newcontinue")
+		else if (popupName == "gully3newcontinue")
 		{
 			gully3NewContinue.SetActive(true);
 		}
-		else if (arg1 == "tourneynewcontinue")
+		else if (popupName == "tourneynewcontinue")
 		{
 			tourneyNewContinue.SetActive(true);
 		}

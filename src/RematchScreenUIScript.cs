@@ -51,13 +51,13 @@ public class RematchScreenUIScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Buys rematch pack num (1 to 5). Any other value logs the cumulative event and nothing else.
+    /// Buys rematch pack packNumber (1 to 5). Any other value logs the cumulative event and nothing else.
     /// Every tap counts toward the cumulative event, whether or not the purchase succeeds.
     /// </summary>
-    void rematchHandler(int num)
+    void rematchHandler(int packNumber)
     {
         GAHelper.LogEvent("Rematches Cumulative");
-        switch (num)
+        switch (packNumber)
         {
             case 1:
                 GAHelper.LogEvent("Get Rematch Pack 1 - " +DynamicStoreConstants.rematch1Value.ToString() + " Rematches","Tapped");

@@ -34,13 +34,13 @@ public class SelectModeUIHandler : MonoBehaviour {
       }
 
       else {
-        var timeA = PlayerPrefs.GetString("FIRST_LAUNCHED_ON_1_8");
+        var firstLaunchTicks = PlayerPrefs.GetString("FIRST_LAUNCHED_ON_1_8");
         // The stamp holds UTC ticks as text, so it is read back as a UTC DateTime before
         // subtracting.
-        System.DateTime oldDate = new System.DateTime(long.Parse(timeA), System.DateTimeKind.Utc);
-        int differenceD = (System.DateTime.UtcNow.Subtract(oldDate)).Days;
+        System.DateTime oldDate = new System.DateTime(long.Parse(firstLaunchTicks), System.DateTimeKind.Utc);
+        int daysSinceFirstLaunch = (System.DateTime.UtcNow.Subtract(oldDate)).Days;
         // Days counts whole days only: 23 hours gives 0 and 25 hours gives 1.
-        if(differenceD >= 1) {
+        if(daysSinceFirstLaunch >= 1) {
           DR.SetActive(true);
         }
       }
@@ -126,10 +126,10 @@ public class SelectModeUIHandler : MonoBehaviour {
     }
   }
 
-  void EtceteraAndroidManager_alertButtonClickedEvent(string obj) {
+  void EtceteraAndroidManager_alertButtonClickedEvent(string buttonText) {
     // Unsubscribes first, so a later alert elsewhere does not run this handler again.
     EtceteraAndroidManager.alertButtonClickedEvent -= EtceteraAndroidManager_alertButtonClickedEvent;
-    switch(obj) {
+    switch(buttonText) {
     case "Update Now":
       Application.OpenURL(GameConstants.Rate_Us_Link);
       break;
@@ -140,7 +140,7 @@ public class SelectModeUIHandler : MonoBehaviour {
     // pressed.
     PermissionScript.isShowingLocationPermission = true;
 
-    GAHelper.LogEvent("Update Popup", obj);
+    GAHelper.LogEvent("Update Popup", buttonText);
   }
 
   void OnEnable() {
@@ -306,27 +306,27 @@ public class SelectModeUIHandler : MonoBehaviour {
     mainMenuScreen.SetActive(true);
   }
 
-  public void alsoPlayLinks(int num)
+  public void alsoPlayLinks(int linkNumber)
   {
     // Needs a network connection; otherwise the no-network handler runs and no link opens.
     if (Application.internetReachability != NetworkReachability.NotReachable)
     {
-      Debug.Log("PROMO CLICKED" + num);
+      Debug.Log("PROMO CLICKED" + linkNumber);
       // Only 1 to 4 open a link; any other number does nothing.
-      if (num == 1)
+      if (linkNumber == 1)
       {
-        Debug.Log("PROMO CLICKED 2" + num);
+        Debug.Log("PROMO CLICKED 2" + linkNumber);
         Application.OpenURL(DynamicConstants.link1);
       }
-      else if (num == 2)
+      else if (linkNumber == 2)
       {
         Application.OpenURL(DynamicConstants.link2);
       }
-      else if (num == 3)
+      else if (linkNumber == 3)
       {
         Application.OpenURL(DynamicConstants.link3);
       }
-      else if (num == 4)
+      else if (linkNumber == 4)
       {
         Application.OpenURL(DynamicConstants.link4);
       }

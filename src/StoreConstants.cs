@@ -48,8 +48,8 @@ public class StoreConstants
         {
             // The old value is read before the write so listeners receive both new and old totals,
             // for example (40, 100) after spending 60.
-            int oldEarned = PlayerPrefs.GetInt("coinBalance");
-            Debug.Log("COIN VALUE BEFORE" + oldEarned);
+            int oldBalance = PlayerPrefs.GetInt("coinBalance");
+            Debug.Log("COIN VALUE BEFORE" + oldBalance);
             // Negative values are clamped to 0, so spending more than the balance empties it
             // rather than going below zero.
             if (value < 0)
@@ -57,7 +57,7 @@ public class StoreConstants
             PlayerPrefs.SetInt("coinBalance", value);
             PlayerPrefs.Save();
             // Broadcast only after Save, so listeners that read PlayerPrefs see the new value.
-            Messenger.Broadcast(MessengerTerms.COIN_BALANCE, value, oldEarned);
+            Messenger.Broadcast(MessengerTerms.COIN_BALANCE, value, oldBalance);
         }
     }
 

@@ -12,8 +12,8 @@ public class StoreUnlockerScript : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        // The item number in each message is 1-based among the buyable items; item num maps to the
-        // key index num + 1, because item 1 of each kind is not sold here.
+        // The item number in each message is 1-based among the buyable items; itemNumber maps to the
+        // key index itemNumber + 1, because item 1 of each kind is not sold here.
         Messenger.AddListener<int>(MessengerTerms.BUY_BAT, unlockBats);
         Messenger.MarkAsPermanent(MessengerTerms.BUY_BAT);
 
@@ -39,28 +39,28 @@ public class StoreUnlockerScript : MonoBehaviour
     /// the number of coins required and which object name it's PlayerPref
     /// We also send the name of the Bat for GA purpose
     /// </summary>
-    /// <param name="num">Number.</param>
-    void unlockBats(int num)
+    /// <param name="itemNumber">Number.</param>
+    void unlockBats(int itemNumber)
     {
 
-        if (num == 1)
+        if (itemNumber == 1)
         {
-            // For example, num 1 buys bat 2 at bat2Coins and sets "Bat2Status".
+            // For example, itemNumber 1 buys bat 2 at bat2Coins and sets "Bat2Status".
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.bat2Coins, 1, "Bat", "DhobiBat");
         }
-        if (num == 2)
+        if (itemNumber == 2)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.bat3Coins, 2, "Bat", "MetalPipe");
         }
-        if (num == 3)
+        if (itemNumber == 3)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.bat4Coins, 3, "Bat", "PlasticBat");
         }
-        if (num == 4)
+        if (itemNumber == 4)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.bat5Coins, 4, "Bat", "Rookie");
         }
-        if (num == 5)
+        if (itemNumber == 5)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.bat6Coins, 5, "Bat", "SuperBat");
         }
@@ -70,22 +70,22 @@ public class StoreUnlockerScript : MonoBehaviour
     /// the number of coins required and which object name it's PlayerPref
     /// We also send the name of the Ball for GA purpose
     /// </summary>
-    /// <param name="num">Number.</param>
-    void unlockBalls(int num)
+    /// <param name="itemNumber">Number.</param>
+    void unlockBalls(int itemNumber)
     {
-        if (num == 1)
+        if (itemNumber == 1)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.ball2Coins, 1, "Ball", "Pattern");
         }
-        if (num == 2)
+        if (itemNumber == 2)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.ball3Coins, 2, "Ball", "SoftRubber");
         }
-        if (num == 3)
+        if (itemNumber == 3)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.ball4Coins, 3, "Ball", "HardRubber");
         }
-        if (num == 4)
+        if (itemNumber == 4)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.ball5Coins, 4, "Ball", "BestQuality");
         }
@@ -96,18 +96,18 @@ public class StoreUnlockerScript : MonoBehaviour
     /// the number of coins required and which object name it's PlayerPref
     /// We also send the name of the Stumps for GA purpose
     /// </summary>
-    /// <param name="num">Number.</param>
-    void unlockStumps(int num)
+    /// <param name="itemNumber">Number.</param>
+    void unlockStumps(int itemNumber)
     {
-        if (num == 1)
+        if (itemNumber == 1)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.stumps2Coins, 1, "Stumps", "Tyre");
         }
-        if (num == 2)
+        if (itemNumber == 2)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.stumps3Coins, 2, "Stumps", "Brick");
         }
-        if (num == 3)
+        if (itemNumber == 3)
         {
             checkIfCanbePurchasedOrNot(DynamicStoreConstants.stumps4Coins, 3, "Stumps", "Carton");
         }
@@ -121,10 +121,10 @@ public class StoreUnlockerScript : MonoBehaviour
     /// itemname - the name of the item for GA tracking
     /// </summary>
     /// <param name="requiredCoins">Required coins.</param>
-    /// <param name="num">Number.</param>
+    /// <param name="itemNumber">Number.</param>
     /// <param name="storeObject">Store object.</param>
     /// <param name="itemname">Itemname.</param>
-    void checkIfCanbePurchasedOrNot(int requiredCoins, int num, string storeObject , string itemname)
+    void checkIfCanbePurchasedOrNot(int requiredCoins, int itemNumber, string storeObject , string itemname)
     {
         if (StoreConstants.coinBalance >= requiredCoins)
         {
@@ -140,7 +140,7 @@ public class StoreUnlockerScript : MonoBehaviour
             }
             Debug.Log("INSIDE CHECK");
             // The bought item is equipped right away (status 2), not just owned.
-            PlayerPrefs.SetInt(storeObject + (num + 1).ToString() + "Status", 2);
+            PlayerPrefs.SetInt(storeObject + (itemNumber + 1).ToString() + "Status", 2);
             GAHelper.LogEvent(string.Format("Buy {0} {1}-{2}", storeObject, itemname, GameConstants.GetEarnedBoughtStr(requiredCoins)), "Gameplays", CareerStatsScript.matchesPlayed.ToString(), 1);
             GAHelper.LogEvent(string.Format("Buy {0} {1}-{2}", storeObject, itemname, GameConstants.GetEarnedBoughtStr(requiredCoins)), "Coins Used", requiredCoins.ToString(), 1);
             // coinBalance is always charged. EarnedCoins is charged only if it covers the full
@@ -155,8 +155,8 @@ public class StoreUnlockerScript : MonoBehaviour
             // show.
             Messenger.Broadcast(MessengerTerms.REFRESH_STORE, string.Empty);
 
-            // num 5 is bat 6, the last bat in this list.
-            if(storeObject == "Bat" && num == 5)
+            // itemNumber 5 is bat 6, the last bat in this list.
+            if(storeObject == "Bat" && itemNumber == 5)
             {
                 AchievementsScript.isCostliestBatPurchasedAchieved = true;
             }
@@ -167,7 +167,7 @@ public class StoreUnlockerScript : MonoBehaviour
             Messenger.Broadcast("StoreNoCoin", "CoinScreen");
             // Reads the item's four, six and coin requirements from lower-case keys such as
             // "bat2Fours" for the analytics label; unset keys read as 0.
-            string itemNameLog = itemname + " - " + PlayerPrefs.GetInt(storeObject.ToLower() + (num + 1).ToString() + "Fours") + " - " + PlayerPrefs.GetInt(storeObject.ToLower() + (num + 1).ToString() + "Sixes") + " - " + PlayerPrefs.GetInt(storeObject.ToLower() + (num + 1).ToString() + "Coins");
+            string itemNameLog = itemname + " - " + PlayerPrefs.GetInt(storeObject.ToLower() + (itemNumber + 1).ToString() + "Fours") + " - " + PlayerPrefs.GetInt(storeObject.ToLower() + (itemNumber + 1).ToString() + "Sixes") + " - " + PlayerPrefs.GetInt(storeObject.ToLower() + (itemNumber + 1).ToString() + "Coins");
             GAHelper.LogEvent("Not Enough Coins " + storeObject , "Condtions", itemNameLog, 1);
         }
     }

@@ -86,14 +86,14 @@ public class StumpScreenUIScript : MonoBehaviour , IStoreScreenUI
     /// This method is called when we need to get a stump
     /// disables all popups and then showed other game objects
     /// </summary>
-    /// <param name="num">Number.</param>
-    public void getItemHandler(int num)
+    /// <param name="stump">Number.</param>
+    public void getItemHandler(int stump)
     {
         hideAllPopups();
         popupParent.SetActive(true);
-        // num is the stump's key number (2 to 4), and the popup array starts at stump 2, hence num
+        // stump is the stump's key number (2 to 4), and the popup array starts at stump 2, hence stump
         // - 2; passing 1 indexes -1 and throws.
-        stumpsUnlockPopups[num - 2].SetActive(true);
+        stumpsUnlockPopups[stump - 2].SetActive(true);
 
 
     }
@@ -101,11 +101,11 @@ public class StumpScreenUIScript : MonoBehaviour , IStoreScreenUI
     /// This method unequips the old stumps, equips the chosen ones
     /// in our PlayerPrefs and refreshes the buttons.
     /// </summary>
-    public void equipHandler(int num)
+    public void equipHandler(int stump)
     {
         unEquipItem();
         // Unequipping first keeps at most one stump at status 2.
-        PlayerPrefs.SetInt("Stumps" + num + "Status", 2);
+        PlayerPrefs.SetInt("Stumps" + stump + "Status", 2);
 
         refreshButtons();
     }
@@ -137,9 +137,9 @@ public class StumpScreenUIScript : MonoBehaviour , IStoreScreenUI
     public void hideAllPopups()
     {
         popupParent.SetActive(false);
-        foreach (GameObject popups in stumpsUnlockPopups)
+        foreach (GameObject popup in stumpsUnlockPopups)
         {
-            popups.SetActive(false);
+            popup.SetActive(false);
         }
     }
 

@@ -59,8 +59,8 @@ public class TeamMatesCustomNamesScript : MonoBehaviour {
 		int n = 0;
 		// The pre-increment skips the player's own name: input 0 shows players[1] and input 3
 		// shows players[4].
-		foreach (InputField dialogueDesc in friendNamesInput) {
-			dialogueDesc.text = players [++n];
+		foreach (InputField nameInput in friendNamesInput) {
+			nameInput.text = players [++n];
 		}
 	}
 
@@ -125,8 +125,8 @@ public class TeamMatesCustomNamesScript : MonoBehaviour {
 		}
 		//Team names input setup
 		int n = 0;
-		foreach (InputField dialogueDesc in friendNamesInput) {
-			dialogueDesc.text = (players [++n]).ToUpper();
+		foreach (InputField nameInput in friendNamesInput) {
+			nameInput.text = (players [++n]).ToUpper();
 		}
 	}
 

@@ -11,8 +11,8 @@ public class Tournament6Results : MonoBehaviour
     Tour6OpponentResultsScript tour6opponentresultsscript;
 
     string[] tempTeams = new string[7];
-    string[] temparray1 = new string[8];
-    string[] temparray2 = new string[8];
+    string[] updatedTeams = new string[8];
+    string[] updatedPoints = new string[8];
 
 
 
@@ -37,9 +37,9 @@ public class Tournament6Results : MonoBehaviour
     /// <summary>
     /// Any argument other than exactly "Win" counts as a loss.
     /// </summary>
-    void calculateResultHandler(string arg1)
+    void calculateResultHandler(string result)
     {
-        if (arg1 == "Win")
+        if (result == "Win")
         {
             isWin = true;
         }
@@ -200,12 +200,12 @@ public class Tournament6Results : MonoBehaviour
 		for (int c = 0; c < 8; c++)
 		{
 			Debug.Log("UPDATE" + opponentTeamsList[c].TeamName);
-			temparray1[c] = opponentTeamsList[c].TeamName;
-			temparray2[c] = opponentTeamsList[c].TeamPoints.ToString();
+			updatedTeams[c] = opponentTeamsList[c].TeamName;
+			updatedPoints[c] = opponentTeamsList[c].TeamPoints.ToString();
 		}
 
-		PlayerPrefsX.SetStringArray(PlayerPrefTerms.TOURNAMENT6_UPDATED_TEAMS, temparray1);
-		PlayerPrefsX.SetStringArray(PlayerPrefTerms.TOURNAMENT6_UPDATED_POINTS, temparray2);
+		PlayerPrefsX.SetStringArray(PlayerPrefTerms.TOURNAMENT6_UPDATED_TEAMS, updatedTeams);
+		PlayerPrefsX.SetStringArray(PlayerPrefTerms.TOURNAMENT6_UPDATED_POINTS, updatedPoints);
 
 		// Only after the last qualifier does the top four decide semi-final entry; the player's
 		// name must match a table entry exactly.

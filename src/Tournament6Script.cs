@@ -41,9 +41,9 @@ public class Tournament6Script : MonoBehaviour
 	}
 
 
-    void tournamentStartHandler(string arg1)
+    void tournamentStartHandler(string status)
     {
-		if (arg1 == "New")
+		if (status == "New")
 		{
 			newGameClicked();
 		}

@@ -46,15 +46,15 @@ public class Tournament6UIScript : MonoBehaviour {
 
 
 
-    void tournamentStartHandler(string arg1)
+    void tournamentStartHandler(string status)
     {
 
         Debug.Log("TOURNAMENT UI");
-        if (arg1 == "New")
+        if (status == "New")
         {
             startSetup();
             // A new game shows the opening table; other arguments restore a saved game instead.
-            getGullyTeams();
+            getTournamentTeams();
 
         }
         else
@@ -115,7 +115,7 @@ public class Tournament6UIScript : MonoBehaviour {
         finalsParent.SetActive(false);
     }
 
-    void getGullyTeams()
+    void getTournamentTeams()
     {
         populateTable();
 

@@ -130,19 +130,19 @@ public class TournamentModeUIHandler : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// arg1 is "continue" or "newgame". arg2 is passed on as the status for a continue.
+	/// choice is "continue" or "newgame". status is passed on as the status for a continue.
 	/// </summary>
-	public void continueNewHandler(string arg1, string arg2)
+	public void continueNewHandler(string choice, string status)
 	{
-		Debug.Log("SELECTED TOURNAMENT STATUS"+ arg1+arg2);
+		Debug.Log("SELECTED TOURNAMENT STATUS"+ choice+status);
 		currentTourney = GameConstants.tournaMents[GameConstants.CurrentTourneyIndex];
-		if(arg1 == "continue")
+		if(choice == "continue")
 		{
-			Debug.Log("SELECTED TOURNAMENT STATUS"+ arg1+arg2);
-			selectedTournament(arg2);
+			Debug.Log("SELECTED TOURNAMENT STATUS"+ choice+status);
+			selectedTournament(status);
 			GAHelper.LogEvent ("Progress Popup", currentTourney.name, "Continue", 1);
 		}
-		else if(arg1 == "newgame")
+		else if(choice == "newgame")
 		{
 			GAHelper.LogEvent ("Progress Popup", currentTourney.name, "New Game", 1);
 			// Starting a new game reloads the tourney data first. currentTourney is then fetched

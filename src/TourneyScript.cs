@@ -29,9 +29,9 @@ public class TourneyScript : MonoBehaviour {
     }
 
 
-    void tournamentStartHandler(string arg1)
+    void tournamentStartHandler(string status)
     {
-        if (arg1 == "New")
+        if (status == "New")
         {
             newGameClicked();
         }

@@ -52,7 +52,7 @@ public class TourneyUIScript : MonoBehaviour
 		Messenger.RemoveListener("UPDATE_TOURNEY_UI", startSetup);
 	}
 
-	void tournamentStartHandler(string arg1)
+	void tournamentStartHandler(string status)
 	{
 		Debug.Log("TOURNAMENT UI");
 
@@ -60,7 +60,7 @@ public class TourneyUIScript : MonoBehaviour
 
 		// A "New" tournament needs only the rebuilt UI; any other status also restores the team
 		// type.
-		if (arg1 == "New")
+		if (status == "New")
 		{
 		}
 		else
@@ -86,12 +86,12 @@ public class TourneyUIScript : MonoBehaviour
 
 	private void CheckKnockout()
 	{
-		List<Fixture> fListLastStage = currentTourney.stageFixtures[currentTourney.currentStage];
+		List<Fixture> currentStageFixtures = currentTourney.stageFixtures[currentTourney.currentStage];
 		// Team index 0 is treated as the player's team; if no fixture in the current stage
 		// includes it, the player is out.
-		IEnumerable<Fixture> losers = fListLastStage.Where(f => f.team1Index == 0 || f.team2Index == 0);
+		IEnumerable<Fixture> playerFixtures = currentStageFixtures.Where(f => f.team1Index == 0 || f.team2Index == 0);
 		// An empty current stage also counts as knocked out and broadcasts the message.
-		if (losers.Count() == 0)
+		if (playerFixtures.Count() == 0)
 		{
 			GAHelper.LogEvent(string.Format("TM-Knock Out-{0}-{1} Overs-Match{2}", currentTourney.name, TournamentSettings.totalOversAvailable, GameConstants.GetTourneyMatchNum(currentTourney)));
 			Messenger.Broadcast(MessengerTerms.KNOCKED_OUT, currentTourney.name, currentTourney.stageNames[currentTourney.currentStage]);
@@ -110,8 +110,8 @@ public class TourneyUIScript : MonoBehaviour
 
 	private void UpdatePointsTable()
 	{
-		int childs = pointsContainer.transform.childCount;
-		for (int i = childs - 1; i >= 0; i--)
+		int childCount = pointsContainer.transform.childCount;
+		for (int i = childCount - 1; i >= 0; i--)
 		{
 			// DestroyImmediate is used so the old rows are gone from childCount and layout before
 			// new rows are added in the same frame.
@@ -120,41 +120,41 @@ public class TourneyUIScript : MonoBehaviour
 		Debug.Log("POINTS ARE------------------");
 		// The first header is named after the group that sorts first, the first sorted row's; an
 		// empty tournament team list throws here.
-		string currentType = currentTourney.teams.OrderBy(t => t.groupName).First().groupName;
-		var go = GameObject.Instantiate(pointsGroupHeaderPrefab, pointsContainer.transform);
-		if (!string.IsNullOrEmpty(currentType))
+		string currentGroup = currentTourney.teams.OrderBy(t => t.groupName).First().groupName;
+		var firstHeader = GameObject.Instantiate(pointsGroupHeaderPrefab, pointsContainer.transform);
+		if (!string.IsNullOrEmpty(currentGroup))
 		{
-			go.transform.Find("Team").GetComponent<Text>().text = "Group " + currentType;
+			firstHeader.transform.Find("Team").GetComponent<Text>().text = "Group " + currentGroup;
 		}
 		else
 		{
-			go.transform.Find("Team").GetComponent<Text>().text = "Team";
+			firstHeader.transform.Find("Team").GetComponent<Text>().text = "Team";
 		}
 		txtTourneyName.text = currentTourney.name;
 
 		// Sorting by group first keeps each group contiguous, so a new header is added only when
 		// the group name changes.
-		foreach (TeamDetails t_d in currentTourney.teams.OrderBy(t => t.groupName).ThenByDescending(t => t.TeamPoints))
+		foreach (TeamDetails team in currentTourney.teams.OrderBy(t => t.groupName).ThenByDescending(t => t.TeamPoints))
 		{
-			if (t_d.groupName != currentType)
+			if (team.groupName != currentGroup)
 			{
-				var gh = GameObject.Instantiate(pointsGroupHeaderPrefab, pointsContainer.transform);
-				gh.transform.Find("Team").GetComponent<Text>().text = "Group " + t_d.groupName;
-				currentType = t_d.groupName;
+				var groupHeader = GameObject.Instantiate(pointsGroupHeaderPrefab, pointsContainer.transform);
+				groupHeader.transform.Find("Team").GetComponent<Text>().text = "Group " + team.groupName;
+				currentGroup = team.groupName;
 			}
-			var go2 = GameObject.Instantiate(pointsRowPrefab, pointsContainer.transform);
-			go2.transform.Find("Team").GetComponent<Text>().text = t_d.TeamName;
-			go2.transform.Find("Played").GetComponent<Text>().text = t_d.TeamMatches.ToString();
-			go2.transform.Find("Won").GetComponent<Text>().text = t_d.teamMatchesWon.ToString();
-			go2.transform.Find("Lost").GetComponent<Text>().text = t_d.teamMatchesLost.ToString();
-			go2.transform.Find("Points").GetComponent<Text>().text = t_d.TeamPoints.ToString();
+			var row = GameObject.Instantiate(pointsRowPrefab, pointsContainer.transform);
+			row.transform.Find("Team").GetComponent<Text>().text = team.TeamName;
+			row.transform.Find("Played").GetComponent<Text>().text = team.TeamMatches.ToString();
+			row.transform.Find("Won").GetComponent<Text>().text = team.teamMatchesWon.ToString();
+			row.transform.Find("Lost").GetComponent<Text>().text = team.teamMatchesLost.ToString();
+			row.transform.Find("Points").GetComponent<Text>().text = team.TeamPoints.ToString();
 		}
 	}
 
 	private void UpdateFixturesTable()
 	{
-		int childs = fixturesContainer.transform.childCount;
-		for (int i = childs - 1; i >= 0; i--)
+		int childCount = fixturesContainer.transform.childCount;
+		for (int i = childCount - 1; i >= 0; i--)
 		{
 			GameObject.DestroyImmediate(fixturesContainer.transform.GetChild(i).gameObject);
 		}
@@ -166,25 +166,25 @@ public class TourneyUIScript : MonoBehaviour
 		// numbers all matches across stages from 1.
 		int matchNumOfStage = 0;
 		GameObject nextMatchObject = null;
-		foreach (List<Fixture> lf in currentTourney.stageFixtures)
+		foreach (List<Fixture> fixtures in currentTourney.stageFixtures)
 		{
 			Debug.Log("STAGE - " + currentTourney.stageNames[stageIndex]);
 			matchNumOfStage = 0;
 
-			foreach (Fixture f in lf)
+			foreach (Fixture f in fixtures)
 			{
 				matchNum++;
 
-				var go = GameObject.Instantiate(fixtureRowPrefab, fixturesContainer.transform);
-				go.transform.Find("num").GetComponent<Text>().text = matchNum.ToString();
-				go.transform.Find("stage").GetComponent<Text>().text = currentTourney.stageNames[stageIndex] + string.Empty;
-				go.transform.Find("TeamvsTeam").GetComponent<Text>().text = f.team1Name + " <color=#ff0>vs</color> " + f.team2Name;
+				var row = GameObject.Instantiate(fixtureRowPrefab, fixturesContainer.transform);
+				row.transform.Find("num").GetComponent<Text>().text = matchNum.ToString();
+				row.transform.Find("stage").GetComponent<Text>().text = currentTourney.stageNames[stageIndex] + string.Empty;
+				row.transform.Find("TeamvsTeam").GetComponent<Text>().text = f.team1Name + " <color=#ff0>vs</color> " + f.team2Name;
 				// A winnerIndex of -1 means the match is not played yet.
-				go.transform.Find("Winner").GetComponent<Text>().text = f.winnerIndex != -1 ? currentTourney.teams[f.winnerIndex].TeamName : "TBD";
+				row.transform.Find("Winner").GetComponent<Text>().text = f.winnerIndex != -1 ? currentTourney.teams[f.winnerIndex].TeamName : "TBD";
 
 				if (stageIndex == currentTourney.currentStage && matchNumOfStage == currentTourney.currentMatch)
 				{
-					nextMatchObject = go;
+					nextMatchObject = row;
 				}
 
 				matchNumOfStage++;
